@@ -1,0 +1,498 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Internal;
+
+[System.Serializable]
+public partial class IOMainGameEngine3 : MonoBehaviour
+{
+    public GameObject[]? targetObjects;
+    
+    public GameObject[]? movableObjects;
+    
+    private GameObject? movableObject;
+    
+    public Camera? mainCamera;
+    
+    private Quaternion rotationAtOrigin;
+    
+    private Vector3 torqueToIdentity;
+    
+    private float forceConstant;
+    
+    private float precision;
+    
+    public float tolerance;
+    
+    public int movableObjectLayer;
+    
+    public int targetObjectLayer;
+    
+    private bool isSameTargetObject;
+    
+    public Transform? panoBackBoard;
+    
+    public bool removeTOButtonsAreVisible;
+    
+    public bool cameraArrowsAreVisible;
+    
+    public bool cameraViewButtonsAreVisible;
+    
+    public bool levelEndButtonsAreVisible;
+    
+    public bool inGameMenuButtonsAreVisible;
+    
+    public bool characterMode;
+    
+    public bool inventoryMode;
+    
+    public bool wideAngleViewMode;
+    
+    public bool tutorialPauseMode;
+    
+    public bool pauseMode;
+    
+    public bool fastForwardMode;
+    
+    public float currentTimeScale;
+    
+    private GameObject? mainCharacter;
+    
+    public bool levelEnded;
+    
+    public bool gameEnded;
+    
+    public Vector3 inventoryCameraOffset;
+    
+    public Vector3 wideAngleViewOffset;
+    
+    public bool justSnapped;
+    
+    public AudioClip? snapSound;
+    
+    public bool hasPlayed;
+    
+    public int lastUnlockedLevel;
+    
+    public int character;
+    
+    public bool resetPlayerPrefs;
+    
+    public IOMainGameEngine3()
+    {
+        this.rotationAtOrigin = Quaternion.identity;
+        this.torqueToIdentity = new Vector3(0,1,0);
+        this.forceConstant = 20;
+        this.precision = 0.1f;
+        this.tolerance = 1;
+        this.removeTOButtonsAreVisible = true;
+        this.cameraArrowsAreVisible = true;
+        this.cameraViewButtonsAreVisible = true;
+        this.lastUnlockedLevel = 1;
+    }
+    
+    /// <summary>
+    /// Runs once before the first Update; movable objects must get IDs and rest poses here, because
+    /// every later step reads initialPosition as the place to pull back to.
+    /// </summary>
+    public virtual void Start()
+    {
+        this.mainCharacter = GameObject.FindGameObjectWithTag("Player");
+        this.inGameMenuButtonsAreVisible = false;
+        this.movableObjects = GameObject.FindGameObjectsWithTag("MovableObject");
+        // IDs depend on the order FindGameObjectsWithTag returns, so the same object may get a
+        // different ID after scene changes.
+        IOIDMovableObjects();
+        IOIDTargetObjects();
+        int i = 0;
+        GameObject[] list = this.movableObjects;
+        for(int len = list.Length; i < len; i++)
+        {
+            ((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition = list[i].transform.position;
+            ((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialRotation = list[i].transform.eulerAngles;
+        }
+        // Starting in inventory mode makes the first idle frame enable the camera's look-around
+        // script.
+        this.inventoryMode = true;
+    }
+    
+    /// <summary>
+    /// Order matters: snapping counters are summed before visibility is adjusted, and the picked
+    /// object must be known before target objects are filtered by its layer.
+    /// </summary>
+    public virtual void Update()
+    {
+        if(this.tutorialPauseMode)
+        {
+            this.cameraViewButtonsAreVisible = false;
+            this.removeTOButtonsAreVisible = true;
+            this.cameraArrowsAreVisible = true;
+            this.pauseMode = true;
+        }
+        if(!this.tutorialPauseMode && !this.pauseMode && !this.characterMode)
+        {
+            this.inGameMenuButtonsAreVisible = false;
+            this.cameraArrowsAreVisible = true;
+            this.cameraViewButtonsAreVisible = true;
+        }
+        if(this.resetPlayerPrefs)
+        {
+            PlayerPrefs.DeleteAll();
+            this.resetPlayerPrefs = false;
+        }
+        this.currentTimeScale = Time.timeScale;
+        // Time scale is 0 while paused, 4 in fast forward and 1 otherwise; pause takes precedence
+        // over fast forward.
+        if(this.pauseMode)
+            Time.timeScale = 0; else if(!this.fastForwardMode)
+            Time.timeScale = 1.0f; else
+            Time.timeScale = 4.0f;
+        // hasPlayed latches so the snap sound plays once per snap rather than every frame while
+        // justSnapped stays true.
+        if(this.justSnapped)
+        {
+            if(!this.hasPlayed)
+            {
+                ((AudioSource)(object)((Component)this).GetComponent(typeof(AudioSource))).PlayOneShot(this.snapSound);
+                this.hasPlayed = true;
+            }
+        } else
+            this.hasPlayed = false;
+        // Requires an object tagged "Finish" and a "Player" object to exist once the level or game
+        // ends, or this throws every frame.
+        if(this.levelEnded || this.gameEnded)
+            this.mainCharacter.transform.position = GameObject.FindGameObjectWithTag("Finish").transform.position;
+        FindAllTargetObjects();
+        HoldNotActiveMovableObjects(this.movableObjects);
+        // HandleSnapping runs against every tagged target object, found just above, not only those
+        // on the picked layer.
+        if(this.targetObjects != null)
+        {
+            HandleSnapping(this.movableObjects, this.targetObjects);
+        }
+        PickTheMovableObjectFromTheTargetObjectThatWasPicked(this.movableObjects, this.targetObjects);
+        FindTheMovableObjectThatWasPicked();
+        // From here on targetObjects holds only targets sharing the picked object's layer, or null
+        // when nothing is picked or nothing matches.
+        this.targetObjects = FindTargetObjectsWithLayer();
+        if(this.targetObjects != null)
+        {
+            AdjustVisibilityOfMovableAndTargetObjects();
+        }
+        CheckWhetherMovableObjectIsWithinTheRangeOfTargetObject();
+        HandleMovableObjectCollider();
+    }
+    
+    /// <summary>
+    /// Scans every GameObject in the scene, so its cost grows with scene size; returns null rather
+    /// than an empty array when no match is found.
+    /// </summary>
+    public virtual GameObject[]? FindGameObjectsWithLayer(int layer)
+    {
+        GameObject[] goArray = (GameObject[])(GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
+        List<GameObject> goList = new List<GameObject>();
+        for(int i = 0; i < goArray.Length; i++)
+        {
+            if(goArray[i].layer == layer)
+            {
+                goList.Add(goArray[i]);
+            }
+        }
+        if(goList.Count == 0)
+        {
+            return null;
+        }
+        return goList.ToArray();
+    }
+    
+    /// <summary>
+    /// Returns null when no movable object has been picked yet as well as when no target object
+    /// shares its layer.
+    /// </summary>
+    public virtual GameObject[]? FindTargetObjectsWithLayer()
+    {
+        GameObject[]? result = default(GameObject[]);
+        if(movableObject)
+        {
+            GameObject[] goArray = (GameObject[])(GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
+            
+            List<GameObject> goList = new List<GameObject>();
+            
+            for(int i = 0; i < goArray.Length; i++)
+            {
+                if(goArray[i].layer == movableObject.layer && goArray[i].tag == "TargetObject")
+                {
+                    goList.Add(goArray[i]);
+                }
+            }
+            
+            if(goList.Count == 0)
+            {
+                result = null;
+            } else
+            {
+                result = goList.ToArray();
+            }
+            return result;
+        }
+        return null;
+    }
+    
+    /// <summary>
+    /// For each object not being dragged, pulls it back toward its rest pose with a spring force
+    /// and damps velocity by 10% per frame, so released pieces settle at home.
+    /// </summary>
+    public virtual void HoldNotActiveMovableObjects(GameObject[] movableObjects)
+    {
+        int i = 0;
+        GameObject[] list = movableObjects;
+        for(int len = list.Length; i < len; i++)
+        {
+            if(!((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectWasPicked)
+            {
+                // Within tolerance on x the object is placed exactly at its rest position; with
+                // tolerance 1, an object 0.5 away on x jumps straight back.
+                if(Mathf.Abs (list[i].transform.position.x - ((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition.x) < this.tolerance)
+                {
+                    list[i].transform.position = ((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition;
+                }
+                if(this.inventoryMode)
+                {
+                    ((IOSmoothLookAtAroundY)(object)((Component)this.mainCamera).GetComponent(typeof(IOSmoothLookAtAroundY))).enabled = true;
+                }
+                // Spring force is 20 times the offset: an object 2 units away is pushed with force
+                // 40 toward its rest position.
+                list[i].GetComponent<Rigidbody>().AddForce(this.forceConstant * (((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition - list[i].transform.position));
+                
+                list[i].GetComponent<Rigidbody>().velocity = list[i].GetComponent<Rigidbody>().velocity * 0.9f;
+                
+                // Camera switching is skipped while the camera follows the wide-angle target or
+                // the main character, so those views are not overridden.
+                if(((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).target != ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).wideAngleTarget.transform
+                    && ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).target != ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).mainCharacter.transform)
+                {
+                    // After a snap the camera moves to the wide-angle view once and justSnapped is
+                    // cleared; otherwise it keeps returning to the inventory view.
+                    if(this.justSnapped)
+                    {
+                        ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).target = ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).wideAngleTarget.transform;
+                        ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).offset = wideAngleViewOffset;
+                        this.inventoryMode = false;
+                        this.wideAngleViewMode = true;
+                        this.cameraViewButtonsAreVisible = true;
+                        this.justSnapped = false;
+                    } else
+                    {
+                        ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).target = ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).inventoryTarget.transform;
+                        ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).offset = inventoryCameraOffset;
+                        this.wideAngleViewMode = false;
+                        this.inventoryMode = true;
+                    }
+                }
+            }
+        }
+    }
+    
+    public virtual void FindTheMovableObjectThatWasPicked()
+    {
+        int i = 0;
+        GameObject[] list = this.movableObjects;
+        for(int len = list.Length; i < len; i++)
+        {
+            if(((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectWasPicked)
+            {
+                this.movableObject = list[i];
+            }
+        }
+    }
+    
+    /// <summary>
+    /// A snapped, unpicked slot shows the target copy and hides its movable piece; a picked slot
+    /// frees the piece again beside the slot and clears its snap state.
+    /// </summary>
+    public virtual void AdjustVisibilityOfMovableAndTargetObjects()
+    {
+        if(this.targetObjects != null)
+        {
+            int i;
+            GameObject[] list;
+            int len;
+            int i0;
+            GameObject[] list1;
+            int len1;
+            int i1 = 0;
+            GameObject[] list0 = this.targetObjects;
+            int len0;
+            int i2;
+            GameObject[] list10;
+            int len2;
+            for(len0 = list0.Length; i1 < len0; i1++)
+            {
+                if(((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos)
+                {
+                    if(!((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
+                    {
+                        i = 0;
+                        list = this.movableObjects;
+                        for(len = list.Length; i < len; i++)
+                        {
+                            if(list[i].layer == list0[i1].layer)
+                            {
+                                this.Hide(list[i]);
+                                this.Show(list0[i1]);
+                                ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 1;
+                            }
+                        }
+                    } else
+                    {
+                        i0 = 0;
+                        list1 = this.movableObjects;
+                        for(len1 = list1.Length; i0 < len1; i0++)
+                        {
+                            if(list1[i0].layer == list0[i1].layer)
+                            {
+                                Show(list1[i0]);
+                                // Releasing the piece 1.2 times the tolerance left of the slot
+                                // keeps it just outside the snap test on x; with tolerance 1 it
+                                // lands 1.2 units left.
+                                list1[i0].transform.position = new Vector3(list0[i1].transform.position.x - 1.2f*this.tolerance, list0[i1].transform.position.y, list0[i1].transform.position.z);
+                                Hide(list0[i1]);
+                                ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos = false;
+                                ((IOMovableObjectProperties2)(object)list1[i0].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos = 0;
+                            }
+                        }
+                    }
+                } else
+                {
+                    // Target objects stay hidden until a piece is snapped into them.
+                    Hide(list0[i1]);
+                    ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 0;
+                    if(((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
+                    {
+                        ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos = false;
+                        ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked = false;
+                    }
+                }
+            }
+            // Any movable object whose snap count is nonzero stays hidden, even if one of its
+            // slots was just freed.
+            i2 = 0;
+            list10 = this.movableObjects;
+            for(len2 = list10.Length; i2 < len2; i2++)
+            {
+                if(((IOMovableObjectProperties2)(object)list10[i2].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos != 0)
+                {
+                    Hide(list10[i2]);
+                }
+            }
+        }
+    }
+    
+    /// <summary>
+    /// When a target is picked, the movable object on the same layer becomes the current one; with
+    /// several on that layer, the last one in the array wins.
+    /// </summary>
+    public virtual void PickTheMovableObjectFromTheTargetObjectThatWasPicked(GameObject[] movableObjects, GameObject[] targetObjects)
+    {
+        int i = 0;
+        GameObject[] list0 = targetObjects;
+        for(int len0 = list0.Length; i < len0; i++)
+        {
+            if(((IOTargetObjectProperties2)(object)list0[i].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
+            {
+                int j = 0;
+                GameObject[] list = movableObjects;
+                for(int len = list.Length; j < len; j++)
+                {
+                    if(list[j].layer == list0[i].layer)
+                    {
+                        movableObject = list[j];
+                    }
+                }
+            }
+        }
+    }
+    
+    public virtual void FindAllTargetObjects()
+    {
+        this.targetObjects = GameObject.FindGameObjectsWithTag("TargetObject");
+	}
+    
+    /// <summary>
+    /// Adds each matching slot's 0 or 1 snap flag to the piece's counter every frame; the counter
+    /// is reset to 0 only when a snapped target is picked.
+    /// </summary>
+    public virtual void HandleSnapping(GameObject[] movableObjects, GameObject[] targetObjects)
+    {
+        int i = 0;
+        GameObject[] list0 = movableObjects;
+        for(int len0 = list0.Length; i < len0; i++)
+        {
+            int j = 0;
+            GameObject[] list = targetObjects;
+            for(int len = list.Length; j < len; j++)
+            {
+                if(list0[i].layer == list[j].layer)
+                {
+                    ((IOMovableObjectProperties2)(object)list0[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos = ((IOMovableObjectProperties2)(object)list0[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos + ((IOTargetObjectProperties2)(object)list[j].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos;
+                }
+            }
+        }
+    }
+    
+    /// <summary>
+    /// Target IDs are level index times 1000 plus a 1-based count, so the third target in level 2
+    /// gets 2003.
+    /// </summary>
+    public virtual void IOIDTargetObjects()
+    {
+        int i = 1;
+        GameObject[] arr1 = GameObject.FindGameObjectsWithTag("TargetObject");
+        int i0 = 0;
+        GameObject[] list0 = arr1;
+        for(int len0 = list0.Length; i0 < len0; i0++)
+        {
+            ((IOTargetObjectProperties2)(object)list0[i0].GetComponent(typeof(IOTargetObjectProperties2))).IOID = Application.loadedLevel * 1000 + i;
+            i++;
+        }
+    }
+    
+    /// <summary>
+    /// Movable IDs use level times 100, so the fifth piece in level 2 gets 205; over 99 pieces
+    /// would overlap the next level's range.
+    /// </summary>
+    public virtual void IOIDMovableObjects()
+    {
+        int i = 1;
+        int i1 = 0;
+        GameObject[] list1 = this.movableObjects;
+        for(int len1 = list1.Length; i1 < len1; i1++)
+        {
+            ((IOMovableObjectProperties2)(object)list1[i1].GetComponent(typeof(IOMovableObjectProperties2))).IOID = Application.loadedLevel * 100 + i;
+            i++;
+        }
+    }
+
+    public virtual int BooleanToIntegerConverter(bool booleanValue)
+    {
+        return booleanValue ? 1 : 0;
+    }
+
+    public virtual bool IntegerToBooleanConverter(int integerValue)
+    {
+        // Any value other than exactly 1, including 2 or higher, converts to false.
+        return integerValue == 1 ? true : false;
+    }
+    
+    public virtual void OnApplicationQuit()
+    {
+        // Flushes PlayerPrefs to disk so values set during play persist after quitting.
+        PlayerPrefs.Save();
+    }
+    
+    public void Main()
+    {
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.Internal;
+
+/// <summary>
+/// Makes all target objects in the same slot spin at least as fast around z as the fastest seen so
+/// far.
+/// </summary>
+[System.Serializable]
+public class IONRotationTransferManager : MonoBehaviour
+{
+    public GameObject[]? targetObjects;
+    
+    public int totalNumberOfSlots;
+    
+    public float[] maxAngularVelocitySlot;
+    
+    public IONRotationTransferManager()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        this.targetObjects = GameObject.FindGameObjectsWithTag("TargetObject");
+        // The array must be sized to at least totalNumberOfSlots, or this throws.
+        for(int i = 0; i < this.totalNumberOfSlots; i++)
+            this.maxAngularVelocitySlot[i] = 0;
+    }
+    
+    public virtual void Update()
+    {
+        int i = 0;
+        for(; i < this.totalNumberOfSlots; i++)
+        {
+            int i3 = 0;
+            GameObject[] list = this.targetObjects;
+            for(int len = list.Length; i3 < len; i3++)
+            {
+                // Every target object needs IONHandleSlotForTargetObject and a Rigidbody; slot
+                // numbers outside 0 to totalNumberOfSlots-1 are ignored.
+                if(((IONHandleSlotForTargetObject)(object)list[i3].GetComponent(typeof(IONHandleSlotForTargetObject))).slot == i)
+                {
+                    // The maximum only grows, so a slot keeps its peak z spin and never slows down
+                    // through this script.
+                    if(((Rigidbody)(object)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity.z > this.maxAngularVelocitySlot[i])
+                    {
+                        this.maxAngularVelocitySlot[i] = ((Rigidbody)(object)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity.z;
+                    }
+                    Vector3 angularVelocity = ((Rigidbody)(object)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity;
+                    angularVelocity.z = this.maxAngularVelocitySlot[i];
+                    ((Rigidbody)(object)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity = angularVelocity;
+                }
+            }
+        }
+    }
+    
+    public void Main()
+    {
+    }
+}

@@ -1,0 +1,799 @@
+[System.Serializable]
+public class IOHandleTargetAvailabilitySetOf6 : global::UnityEngine.MonoBehaviour
+{
+    public global::UnityEngine.GameObject object1;
+    
+    public global::UnityEngine.GameObject object2;
+    
+    public global::UnityEngine.GameObject object3;
+    
+    public global::UnityEngine.GameObject object4;
+    
+    public global::UnityEngine.GameObject object5;
+    
+    public global::UnityEngine.GameObject object6;
+    
+    private global::UnityEngine.GameObject[] movableObjects;
+    
+    private global::UnityEngine.GameObject relevantMovableObject1;
+    
+    private global::UnityEngine.GameObject relevantMovableObject2;
+    
+    private global::UnityEngine.GameObject relevantMovableObject3;
+    
+    private global::UnityEngine.GameObject relevantMovableObject4;
+    
+    private global::UnityEngine.GameObject relevantMovableObject5;
+    
+    private global::UnityEngine.GameObject relevantMovableObject6;
+    
+    public IOHandleTargetAvailabilitySetOf6()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        // Only active objects tagged MovableObject at the time Start runs are found. Objects that
+        // appear later are never paired.
+        movableObjects = global::UnityEngine.GameObject.FindGameObjectsWithTag("MovableObject");
+        int i = 0;
+        global::UnityEngine.GameObject[] array = movableObjects;
+        for (int length = array.Length; i < length; i++)
+        {
+            // A movable object is paired with a slot by sharing that slot's layer, not by
+            // identity. If several tagged objects share one layer, the last one in the array wins.
+            if ((object1 != null) && (array[i].layer == object1.layer))
+            {
+                relevantMovableObject1 = array[i];
+            }
+            if ((object2 != null) && (array[i].layer == object2.layer))
+            {
+                relevantMovableObject2 = array[i];
+            }
+            if ((object3 != null) && (array[i].layer == object3.layer))
+            {
+                relevantMovableObject3 = array[i];
+            }
+            if ((object4 != null) && (array[i].layer == object4.layer))
+            {
+                relevantMovableObject4 = array[i];
+            }
+            if ((object5 != null) && (array[i].layer == object5.layer))
+            {
+                relevantMovableObject5 = array[i];
+            }
+            if ((object6 != null) && (array[i].layer == object6.layer))
+            {
+                relevantMovableObject6 = array[i];
+            }
+        }
+    }
+    
+    public virtual void Update()
+    {
+        // All six object fields must be assigned, and each must carry IOTargetObjectProperties2.
+        IOTargetObjectProperties2 target1 = (IOTargetObjectProperties2)this.object1.GetComponent(typeof(IOTargetObjectProperties2));
+        IOTargetObjectProperties2 target2 = (IOTargetObjectProperties2)this.object2.GetComponent(typeof(IOTargetObjectProperties2));
+        IOTargetObjectProperties2 target3 = (IOTargetObjectProperties2)this.object3.GetComponent(typeof(IOTargetObjectProperties2));
+        IOTargetObjectProperties2 target4 = (IOTargetObjectProperties2)this.object4.GetComponent(typeof(IOTargetObjectProperties2));
+        IOTargetObjectProperties2 target5 = (IOTargetObjectProperties2)this.object5.GetComponent(typeof(IOTargetObjectProperties2));
+        IOTargetObjectProperties2 target6 = (IOTargetObjectProperties2)this.object6.GetComponent(typeof(IOTargetObjectProperties2));
+        // Six mutually exclusive cases follow. If nothing is snapped, every slot is enabled. If
+        // exactly one is snapped, that slot stays enabled and the other five are disabled. If two
+        // or more are snapped, no case matches and every objectDisabled keeps its value from the
+        // previous frame.
+        if (!target1.movableObjectSnappedIntoTargetPos && !target2.movableObjectSnappedIntoTargetPos && !target3.movableObjectSnappedIntoTargetPos && !target4.movableObjectSnappedIntoTargetPos && !target5.movableObjectSnappedIntoTargetPos && !target6.movableObjectSnappedIntoTargetPos)
+        {
+            target1.objectDisabled = false;
+            target2.objectDisabled = false;
+            target3.objectDisabled = false;
+            target4.objectDisabled = false;
+            target5.objectDisabled = false;
+            target6.objectDisabled = false;
+        }
+        if (target1.movableObjectSnappedIntoTargetPos && !target2.movableObjectSnappedIntoTargetPos && !target3.movableObjectSnappedIntoTargetPos && !target4.movableObjectSnappedIntoTargetPos && !target5.movableObjectSnappedIntoTargetPos && !target6.movableObjectSnappedIntoTargetPos)
+        {
+            target1.objectDisabled = false;
+            target2.objectDisabled = true;
+            target3.objectDisabled = true;
+            target4.objectDisabled = true;
+            target5.objectDisabled = true;
+            target6.objectDisabled = true;
+        }
+        if (target2.movableObjectSnappedIntoTargetPos && !target1.movableObjectSnappedIntoTargetPos && !target3.movableObjectSnappedIntoTargetPos && !target4.movableObjectSnappedIntoTargetPos && !target5.movableObjectSnappedIntoTargetPos && !target6.movableObjectSnappedIntoTargetPos)
+        {
+            target2.objectDisabled = false;
+            target1.objectDisabled = true;
+            target3.objectDisabled = true;
+            target4.objectDisabled = true;
+            target5.objectDisabled = true;
+            target6.objectDisabled = true;
+        }
+        if (target3.movableObjectSnappedIntoTargetPos && !target1.movableObjectSnappedIntoTargetPos && !target2.movableObjectSnappedIntoTargetPos && !target4.movableObjectSnappedIntoTargetPos && !target5.movableObjectSnappedIntoTargetPos && !target6.movableObjectSnappedIntoTargetPos)
+        {
+            target3.objectDisabled = false;
+            target1.objectDisabled = true;
+            target2.objectDisabled = true;
+            target4.objectDisabled = true;
+            target5.objectDisabled = true;
+            target6.objectDisabled = true;
+        }
+        if (target4.movableObjectSnappedIntoTargetPos && !target1.movableObjectSnappedIntoTargetPos && !target2.movableObjectSnappedIntoTargetPos && !target3.movableObjectSnappedIntoTargetPos && !target5.movableObjectSnappedIntoTargetPos && !target6.movableObjectSnappedIntoTargetPos)
+        {
+            target4.objectDisabled = false;
+            target1.objectDisabled = true;
+            target2.objectDisabled = true;
+            target3.objectDisabled = true;
+            target5.objectDisabled = true;
+            target6.objectDisabled = true;
+        }
+        if (target5.movableObjectSnappedIntoTargetPos && !target1.movableObjectSnappedIntoTargetPos && !target2.movableObjectSnappedIntoTargetPos && !target3.movableObjectSnappedIntoTargetPos && !target4.movableObjectSnappedIntoTargetPos && !target6.movableObjectSnappedIntoTargetPos)
+        {
+            target5.objectDisabled = false;
+            target1.objectDisabled = true;
+            target2.objectDisabled = true;
+            target3.objectDisabled = true;
+            target4.objectDisabled = true;
+            target6.objectDisabled = true;
+        }
+        if (target6.movableObjectSnappedIntoTargetPos && !target1.movableObjectSnappedIntoTargetPos && !target2.movableObjectSnappedIntoTargetPos && !target3.movableObjectSnappedIntoTargetPos && !target4.movableObjectSnappedIntoTargetPos && !target5.movableObjectSnappedIntoTargetPos)
+        {
+            target6.objectDisabled = false;
+            target1.objectDisabled = true;
+            target2.objectDisabled = true;
+            target3.objectDisabled = true;
+            target4.objectDisabled = true;
+            target5.objectDisabled = true;
+        }
+        // This check runs last, so it overrides the cases above. While any target reports a pick,
+        // all six slots are enabled again in the same frame, whatever is snapped.
+        if (target1.targetObjectWasPicked || target2.targetObjectWasPicked || target3.targetObjectWasPicked || target4.targetObjectWasPicked || target5.targetObjectWasPicked || target6.targetObjectWasPicked)
+        {
+            target1.objectDisabled = false;
+            target2.objectDisabled = false;
+            target3.objectDisabled = false;
+            target4.objectDisabled = false;
+            target5.objectDisabled = false;
+            target6.objectDisabled = false;
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOHandleTargetDevice : global::UnityEngine.MonoBehaviour
+{
+    public IOHandleTargetDevice()
+    {
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOHandleTram : global::UnityEngine.MonoBehaviour
+{
+    public global::UnityEngine.GameObject mover;
+    
+    public global::UnityEngine.Vector3 shift;
+    
+    public IOHandleTram()
+    {
+    }
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void FixedUpdate()
+    {
+        // This runs once per physics step and keeps a fixed offset. For example, mover at (2, 0,
+        // 0) with shift (0, 1, 0) puts this object at (2, 1, 0). mover must be assigned.
+        this.transform.position = (this.mover.transform.position + this.shift);
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOHandleUSureMenu : global::UnityEngine.MonoBehaviour
+{
+    public bool active;
+    
+    public IOHandleUSureMenu()
+    {
+    }
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOHandleUnlockedButton : global::UnityEngine.MonoBehaviour
+{
+    private global::UnityEngine.GameObject theGame;
+    
+    public int level;
+    
+    public global::UnityEngine.GameObject child1;
+    
+    public global::UnityEngine.GameObject child2;
+    
+    public IOHandleUnlockedButton()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOHandleUnlockedLevel : global::UnityEngine.MonoBehaviour
+{
+    public IOHandleUnlockedLevel()
+    {
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOHandleWayPoint : global::UnityEngine.MonoBehaviour
+{
+    public global::UnityEngine.Transform waypointToBeSwapped;
+    
+    public global::UnityEngine.GameObject pacer;
+    
+    public bool isTimeToSwap;
+    
+    public global::UnityEngine.Vector3 angVel;
+    
+    private global::UnityEngine.Vector3 newPosition;
+    
+    private global::UnityEngine.Vector3 oldPosition;
+    
+    public IOHandleWayPoint()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        // Both positions are captured once, so moving waypointToBeSwapped after Start does not
+        // change where this object jumps. waypointToBeSwapped must be assigned.
+        oldPosition = this.transform.position;
+        newPosition = waypointToBeSwapped.position;
+    }
+    
+    public virtual void Update()
+    {
+        // angVel only mirrors the pacer's angular velocity for viewing; the decision below reads
+        // the Rigidbody directly. The pacer must have a Rigidbody.
+        angVel = this.pacer.GetComponent<global::UnityEngine.Rigidbody>().angularVelocity;
+        // A positive z angular velocity on the pacer puts this object at the swapped waypoint, and
+        // zero or negative returns it. For example, z = 0.4 gives newPosition, while z = 0 or -0.4
+        // gives oldPosition.
+        if (!(this.pacer.GetComponent<global::UnityEngine.Rigidbody>().angularVelocity.z <= 0))
+        {
+            isTimeToSwap = true;
+        }
+        else
+        {
+            isTimeToSwap = false;
+        }
+        if (isTimeToSwap)
+        {
+            this.transform.position = newPosition;
+        }
+        else
+        {
+            this.transform.position = oldPosition;
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOInGameMenuButtonsProperties : global::UnityEngine.MonoBehaviour
+{
+    private global::UnityEngine.GameObject theGame;
+    
+    public global::UnityEngine.GameObject child1;
+    
+    private global::UnityEngine.GameObject dataBank;
+    
+    public IOInGameMenuButtonsProperties()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+        dataBank = global::UnityEngine.GameObject.FindGameObjectWithTag("DataBank");
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOInitialization : global::UnityEngine.MonoBehaviour
+{
+    public IOInitialization()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        // This loads the scene after the current one in build order, so this scene must not be the
+        // last one in the build list.
+        global::UnityEngine.Application.LoadLevel(global::UnityEngine.Application.loadedLevel + 1);
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOInitializeLevel : global::UnityEngine.MonoBehaviour
+{
+    public global::UnityEngine.GameObject dataBank;
+    
+    public IOInitializeLevel()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        // This needs an object tagged DataBank carrying IODataBank, and an IOMainGameEngine3 on
+        // this same object. Progress and character are copied once, when the scene starts.
+        dataBank = global::UnityEngine.GameObject.FindGameObjectWithTag("DataBank");
+        ((IOMainGameEngine3)this.GetComponent(typeof(IOMainGameEngine3))).lastUnlockedLevel = ((IODataBank)this.dataBank.GetComponent(typeof(IODataBank))).currentLastUnlockedLevel;
+        // A stored 0 is treated as no saved progress, and play then starts with level 3 as the
+        // last unlocked level.
+        if (((IOMainGameEngine3)this.GetComponent(typeof(IOMainGameEngine3))).lastUnlockedLevel == 0)
+        {
+            ((IOMainGameEngine3)this.GetComponent(typeof(IOMainGameEngine3))).lastUnlockedLevel = 3;
+        }
+        ((IOMainGameEngine3)this.GetComponent(typeof(IOMainGameEngine3))).character = ((IODataBank)this.dataBank.GetComponent(typeof(IODataBank))).currentCharacter;
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOInventoryTriggerLevel0 : global::UnityEngine.MonoBehaviour
+{
+    private global::UnityEngine.GameObject theGame;
+    
+    public global::UnityEngine.GameObject mainCamera;
+    
+    public global::UnityEngine.Transform inventoryTarget;
+    
+    public bool triggered;
+    
+    public IOInventoryTriggerLevel0()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+    }
+    
+    public virtual void OnTriggerEnter()
+    {
+        // Nothing in this class clears the flag. Once any collider enters, it stays true until the
+        // scene reloads.
+        triggered = true;
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOIsObject : global::UnityEngine.MonoBehaviour
+{
+    public bool picked;
+    
+    public IOIsObject()
+    {
+    }
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    /// <summary>
+    /// This needs a collider on this object. picked stays true from the press until the release,
+    /// wherever the release happens.
+    /// </summary>
+    public virtual void OnMouseDown()
+    {
+        picked = true;
+    }
+    
+    public virtual void OnMouseUp()
+    {
+        picked = false;
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOIsRotatingObject : global::UnityEngine.MonoBehaviour
+{
+    public IOIsRotatingObject()
+    {
+    }
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOJumpButton : global::UnityEngine.MonoBehaviour
+{
+    private global::UnityEngine.GameObject theGame;
+    
+    public global::UnityEngine.GameObject mainCharacter;
+    
+    public bool pressed;
+    
+    public IOJumpButton()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+        mainCharacter = global::UnityEngine.GameObject.FindGameObjectWithTag("Player");
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOJumpTutorial : global::UnityEngine.MonoBehaviour
+{
+    private global::UnityEngine.GameObject theGame;
+    
+    public bool firstTimeCharacterButtonPressed;
+    
+    public bool controllerTutorialActive;
+    
+    public global::UnityEngine.GameObject maleButton;
+    
+    public global::UnityEngine.GameObject femaleButton;
+    
+    public float duration;
+    
+    public float amplitude;
+    
+    public global::UnityEngine.GameObject maleCharacter;
+    
+    public global::UnityEngine.GameObject femaleCharacter;
+    
+    public IOJumpTutorial()
+    {
+        // This default applies only to a newly added component; a value saved in the scene or
+        // inspector replaces it.
+        duration = 1f;
+    }
+    
+    public virtual void Start()
+    {
+        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+        // Both flags are reset on every scene load, overriding any values saved in the inspector.
+        firstTimeCharacterButtonPressed = false;
+        controllerTutorialActive = false;
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOLeftRightTutorial : global::UnityEngine.MonoBehaviour
+{
+    private global::UnityEngine.GameObject theGame;
+    
+    public bool firstTimeCharacterButtonPressed;
+    
+    public bool controllerTutorialActive;
+    
+    public global::UnityEngine.GameObject maleButton;
+    
+    public global::UnityEngine.GameObject femaleButton;
+    
+    public global::UnityEngine.GameObject maleCharacter;
+    
+    public global::UnityEngine.GameObject femaleCharacter;
+    
+    public float duration;
+    
+    public float amplitude;
+    
+    public IOLeftRightTutorial()
+    {
+        // This default applies only to a newly added component; a value saved in the scene or
+        // inspector replaces it.
+        duration = 1f;
+    }
+    
+    public virtual void Start()
+    {
+        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+        // Both flags are reset on every scene load, overriding any values saved in the inspector.
+        firstTimeCharacterButtonPressed = false;
+        controllerTutorialActive = false;
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOLevelEndButtonProperties : global::UnityEngine.MonoBehaviour
+{
+    private global::UnityEngine.GameObject theGame;
+    
+    public global::UnityEngine.GameObject child1;
+    
+    private global::UnityEngine.GameObject dataBank;
+    
+    public IOLevelEndButtonProperties()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+        dataBank = global::UnityEngine.GameObject.FindGameObjectWithTag("DataBank");
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOLevelIndicatorProperties : global::UnityEngine.MonoBehaviour
+{
+    public float timePassed;
+    
+    public float targetTime;
+    
+    public int levelNo;
+    
+    public IOLevelIndicatorProperties()
+    {
+        // These defaults apply only to a newly added component; values saved in the scene or
+        // inspector replace them.
+        targetTime = 3;
+        levelNo = 1;
+    }
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOLevelManager : global::UnityEngine.MonoBehaviour
+{
+    public IOLevelManager()
+    {
+    }
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOLight : global::UnityEngine.MonoBehaviour
+{
+    public float duration;
+    
+    public bool lightsActive;
+    
+    public float frequency;
+    
+    public float amplitude;
+    
+    private global::UnityEngine.GameObject theGame;
+    
+    public IOLight()
+    {
+        // This default applies only to a newly added component; a value saved in the scene or
+        // inspector replaces it.
+        duration = 1f;
+    }
+    
+    public virtual void Start()
+    {
+        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+    }
+    
+    public virtual void Update()
+    {
+        // The light completes one full cosine cycle every duration seconds, so duration must be
+        // nonzero. The cosine is mapped to 0..1 and then scaled to 0..8. With duration 1, time 0
+        // gives 8, time 0.25 gives 4 and time 0.5 gives 0.
+        float t = (global::UnityEngine.Time.time / duration) * 2 * global::System.Convert.ToSingle(3.141592653589793);
+        amplitude = (global::UnityEngine.Mathf.Cos(t) * 0.5f) + 0.5f;
+        amplitude = 8 * amplitude;
+        if (((IOMainGameEngine3)this.theGame.GetComponent(typeof(IOMainGameEngine3))).inventoryMode)
+        {
+            lightsActive = true;
+        }
+        else
+        {
+            lightsActive = false;
+        }
+        // Inventory mode and a finished level share one lighting setup: directional light off,
+        // spotlight pulsing and inventory light fixed at 6.
+        if (lightsActive || ((IOMainGameEngine3)this.theGame.GetComponent(typeof(IOMainGameEngine3))).levelEnded)
+        {
+            // Each light's role comes from its exact GameObject name. A light with any other name
+            // is left untouched by this script.
+            if (this.gameObject.name == "Directional light")
+            {
+                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 0;
+            }
+            if (this.gameObject.name == "Spotlight")
+            {
+                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = amplitude;
+            }
+            if (this.gameObject.name == "Inventory light")
+            {
+                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 6;
+            }
+        }
+        else
+        {
+            // Normal play restores the directional light to 2.6 and switches the other two off.
+            if (this.gameObject.name == "Directional light")
+            {
+                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 2.6f;
+            }
+            if (this.gameObject.name == "Spotlight")
+            {
+                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 0;
+            }
+            if (this.gameObject.name == "Inventory light")
+            {
+                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 0;
+            }
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
+[System.Serializable]
+public class IOLightLevel0 : global::UnityEngine.MonoBehaviour
+{
+    public float duration;
+    
+    public bool lightsActive;
+    
+    public float frequency;
+    
+    public float amplitude;
+    
+    private global::UnityEngine.GameObject theGame;
+    
+    public global::UnityEngine.GameObject inventoryTrigger;
+    
+    public IOLightLevel0()
+    {
+        // This default applies only to a newly added component; a value saved in the scene or
+        // inspector replaces it.
+        duration = 1f;
+    }
+    
+    public virtual void Start()
+    {
+        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+    }
+    
+    public virtual void Update()
+    {
+        // This is the same pulse as IOLight, from 8 down to 0 and back once every duration
+        // seconds; duration must be nonzero.
+        float t = (global::UnityEngine.Time.time / duration) * 2 * global::System.Convert.ToSingle(3.141592653589793);
+        amplitude = (global::UnityEngine.Mathf.Cos(t) * 0.5f) + 0.5f;
+        amplitude = 8 * amplitude;
+        if (((IOMainGameEngine3)this.theGame.GetComponent(typeof(IOMainGameEngine3))).wideAngleViewMode)
+        {
+            lightsActive = true;
+        }
+        else
+        {
+            lightsActive = false;
+        }
+        // Outside wide view, every light with this script is switched off, whatever its name.
+        if (lightsActive)
+        {
+            // The character light pulses only until the inventory trigger fires. After that, it
+            // keeps its last intensity for as long as wide view lasts. inventoryTrigger is read
+            // only for the light with this name, and there it must carry IOInventoryTriggerLevel0.
+            if (this.gameObject.name == "Character Light" && !((IOInventoryTriggerLevel0)this.inventoryTrigger.GetComponent(typeof(IOInventoryTriggerLevel0))).triggered)
+            {
+                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = amplitude;
+            }
+            if (this.gameObject.name == "Spotlight")
+            {
+                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 8f;
+            }
+        }
+        else
+        {
+            ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 0;
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
