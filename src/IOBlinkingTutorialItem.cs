@@ -12,4 +12,10 @@ public class IOBlinkingTutorialItem : MonoBehaviour
 	public void Start () {
 	
 	}
+	
+	// The item's renderers are on exactly while it is active.
+	public void Update () {
+		foreach (Renderer itemRenderer in GetComponentsInChildren<Renderer>())
+			itemRenderer.enabled = active;
+	}
 }

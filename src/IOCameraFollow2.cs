@@ -339,6 +339,52 @@ public partial class IOCameraFollow2 : MonoBehaviour
 		}
 	}
 	
+	public void handleWideAngleViewButton (){
+		if (((IOHandleButton)wideAngleViewButton.GetComponent(typeof(IOHandleButton))).pressed){
+			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).characterMode = false;
+			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).cameraArrowsAreVisible = true;
+			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).removeTOButtonsAreVisible = true;
+			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).inventoryMode = false;
+			((Behaviour)(IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = false;
+			target = wideAngleTarget.transform;
+			offset = ((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).wideAngleViewOffset;
+			Quaternion rotation = transform.rotation;
+			rotation.eulerAngles = new Vector3(0,0,0);
+			transform.rotation = rotation;
+			((IOHandleButton)wideAngleViewButton.GetComponent(typeof(IOHandleButton))).pressed=false;
+		}
+	}
+	
+	public void handleInventoryButton (){
+		if (((IOHandleButton)inventoryViewButton.GetComponent(typeof(IOHandleButton))).pressed){
+			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).characterMode = false;
+			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).cameraArrowsAreVisible = true;
+			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).removeTOButtonsAreVisible = true;
+			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).inventoryMode = true;
+			((Behaviour)(IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = false;
+			target = inventoryTarget.transform;
+			offset = ((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).inventoryCameraOffset;
+			Quaternion rotation = transform.rotation;
+			rotation.eulerAngles = inventoryAngle;
+			transform.rotation = rotation;
+			((IOHandleButton)inventoryViewButton.GetComponent(typeof(IOHandleButton))).pressed=false;
+		}
+	}
+	
+	// Skipped while the character already is the target; LateUpdate sets the character view's offset.
+	public void handleCharacterButton (){
+		if (target != mainCharacter.transform)
+			if (((IOHandleButton)characterViewButton.GetComponent(typeof(IOHandleButton))).pressed){
+				((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).characterMode = true;
+				((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).cameraArrowsAreVisible = false;
+				((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).removeTOButtonsAreVisible = false;
+				((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).inventoryMode = false;
+				((Behaviour)(IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = true;
+				target = mainCharacter.transform;
+				((IOHandleButton)characterViewButton.GetComponent(typeof(IOHandleButton))).pressed=false;
+			}
+	}
+	
 	public bool hitBarrier(){
 		
 		// Searched again on every call, up to three times per frame.

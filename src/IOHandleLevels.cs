@@ -2,6 +2,7 @@ using System;
 using TouchScript.Gestures;
 using UnityEngine;
 using UnityScript.Lang;
+using Array = UnityScript.Lang.Array;
 
 /// <summary>
 /// Keeps the scene names of the playable levels in order.

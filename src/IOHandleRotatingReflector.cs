@@ -41,6 +41,7 @@ public class IOHandleRotatingReflector : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
+		active = true;
 		((Rigidbody)((Component)this).GetComponent(typeof(Rigidbody))).isKinematic = false;
 	}
 

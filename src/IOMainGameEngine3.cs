@@ -360,6 +360,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
                                 list1[i0].transform.position = new Vector3(list0[i1].transform.position.x - 1.2f*this.tolerance, list0[i1].transform.position.y, list0[i1].transform.position.z);
                                 Hide(list0[i1]);
                                 ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos = false;
+                                ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 0;
                                 ((IOMovableObjectProperties2)(object)list1[i0].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos = 0;
                             }
                         }
@@ -475,6 +476,63 @@ public partial class IOMainGameEngine3 : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// A free slot on the picked piece's layer within tolerance of the piece on x and on y takes the
+    /// piece; justSnapped then plays the snap sound and moves the camera to the wide-angle view.
+    /// </summary>
+    public virtual void CheckWhetherMovableObjectIsWithinTheRangeOfTargetObject()
+    {
+        if(this.targetObjects != null)
+        {
+            int i = 0;
+            GameObject[] list = this.targetObjects;
+            for(int len = list.Length; i < len; i++)
+            {
+                IOTargetObjectProperties2 target = (IOTargetObjectProperties2)(object)list[i].GetComponent(typeof(IOTargetObjectProperties2));
+                if(Mathf.Abs(list[i].transform.position.x - this.movableObject.transform.position.x) < this.tolerance
+                    && Mathf.Abs(list[i].transform.position.y - this.movableObject.transform.position.y) < this.tolerance
+                    && !target.objectDisabled && target.isActive && !target.movableObjectSnappedIntoTargetPos)
+                {
+                    target.movableObjectSnappedIntoTargetPos = true;
+                    this.justSnapped = true;
+                }
+            }
+        }
+    }
+    
+    /// <summary>
+    /// A piece snapped into a slot is hidden, so its collider is switched off until it is freed.
+    /// </summary>
+    public virtual void HandleMovableObjectCollider()
+    {
+        int i = 0;
+        GameObject[] list = this.movableObjects;
+        for(int len = list.Length; i < len; i++)
+        {
+            ((Collider)(object)list[i].GetComponent(typeof(Collider))).enabled = ((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos == 0;
+        }
+    }
+    
+    /// <summary>
+    /// Switches off every renderer of the object and its children; the object stays active, so tag
+    /// lookups still find it.
+    /// </summary>
+    public virtual void Hide(GameObject gameObjectToHide)
+    {
+        foreach(Renderer renderer in gameObjectToHide.GetComponentsInChildren<Renderer>())
+        {
+            renderer.enabled = false;
+        }
+    }
+    
+    public virtual void Show(GameObject gameObjectToShow)
+    {
+        foreach(Renderer renderer in gameObjectToShow.GetComponentsInChildren<Renderer>())
+        {
+            renderer.enabled = true;
+        }
+    }
+    
     public virtual int BooleanToIntegerConverter(bool booleanValue)
     {
         return booleanValue ? 1 : 0;

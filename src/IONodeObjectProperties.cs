@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.Internal;
 
 /// <summary>
-/// Holds a picked flag that this class never sets.
+/// Holds the picked flag of a node object: set while it is dragged, cleared on release.
 /// </summary>
 [System.Serializable]
 public class IONodeObjectProperties : MonoBehaviour
@@ -26,6 +26,12 @@ public class IONodeObjectProperties : MonoBehaviour
     
     public virtual void OnMouseDrag()
     {
+        this.nodeObjectWasPicked = true;
+    }
+    
+    public virtual void OnMouseUp()
+    {
+        this.nodeObjectWasPicked = false;
     }
     
     public void Main()

@@ -34,7 +34,7 @@ public class IOSpeedControlForTram : MonoBehaviour
 		// On the first frame lastPosition holds its Inspector value, so speed can spike.
 		lastPosition=transform.position.x;  //	Sets lastPosition to current postion, which will then become the past on the next Update loop.	Duh.
 
-		((WaypointMover)mover.GetComponent(typeof(WaypointMover))).movementSpeed=speed;
+		((IOWaypointMover)mover.GetComponent(typeof(IOWaypointMover))).movementSpeed=speed;
 	}
 
 

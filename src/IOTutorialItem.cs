@@ -12,6 +12,15 @@ public class IOTutorialItem : MonoBehaviour
 	
 	void  Start (){}
 
+	/// <summary>
+	/// The item's renderers are on exactly while it is active.
+	/// </summary>
+	void  Update ()
+	{
+		foreach (Renderer itemRenderer in GetComponentsInChildren<Renderer>())
+			itemRenderer.enabled=active;
+	}
+
 
 	void  Main (){}
 }

@@ -516,6 +516,34 @@ public partial class IOTutorialManager : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// Once every piece sits in a slot, the character tutorial (7) is shown and play is paused. The
+	/// first time sets the start time of its 2 second wait.
+	/// </summary>
+	public virtual void WhetherAllMovableObjectsUsed()
+	{
+		GameObject[] tempGameObjs = GameObject.FindGameObjectsWithTag("MovableObject");
+
+		foreach (var tempGameObj in tempGameObjs)
+		{
+			if (tempGameObj.GetComponent<IOMovableObjectProperties2>().movableObjectSnappedIntoAtLeastOneTargetPos == 0)
+			{
+				return;
+			}
+		}
+
+		this.Pause();
+
+		this.RunTutorial(7, 0);
+		this.characterTutorialActive = true;
+		this.characterTutorialRanOnce = true;
+
+		if (this.timeCharacterTutorialActivated == 0)
+		{
+			this.timeCharacterTutorialActivated = Time.realtimeSinceStartup;
+		}
+	}
+	
 	public GameObject[] tutorialItem;
 
 	public int tutorialMode;

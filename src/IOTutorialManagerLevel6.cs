@@ -42,6 +42,19 @@ public partial class IOTutorialManagerLevel6 : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The skip button's visible part is shown while a reflector tutorial can be skipped.
+    /// </summary>
+    public virtual void ActivateTutorialSkipButton()
+    {
+        this.tutorialSkipButtonChild.SetActive(true);
+    }
+
+    public virtual void DeactivateTutorialSkipButton()
+    {
+        this.tutorialSkipButtonChild.SetActive(false);
+    }
+
     public GameObject tutorialButton;
     public GameObject tutorialSkipButton;
     public GameObject tutorialSkipButtonChild;

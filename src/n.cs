@@ -113,4 +113,65 @@ public partial class n : MonoBehaviour
 			}
 		}
 	}
+	
+	// A snapped, unpicked slot shows and hides its piece; a picked slot frees the piece beside it.
+	public void AdjustVisibilityOfMovableAndTargetObjects(GameObject[] movableObjects, GameObject[] targetObjects)
+	{
+		if (targetObjects == null)
+			return;
+		foreach (GameObject targetObject in targetObjects)
+		{
+			IOTargetObjectProperties2 target = targetObject.GetComponent<IOTargetObjectProperties2>();
+			if (target.movableObjectSnappedIntoTargetPos)
+			{
+				foreach (GameObject movableObject in movableObjects)
+				{
+					if (movableObject.layer == targetObject.layer)
+					{
+						if (!target.targetObjectWasPicked)
+						{
+							SetVisible(movableObject, false);
+							SetVisible(targetObject, true);
+							target.whetherMovableObjectSnappedIntoTargetPos = 1;
+						}
+						else
+						{
+							SetVisible(movableObject, true);
+							movableObject.transform.position = new Vector3(targetObject.transform.position.x - 1.2f * tolerance, targetObject.transform.position.y, targetObject.transform.position.z);
+							SetVisible(targetObject, false);
+							target.movableObjectSnappedIntoTargetPos = false;
+							target.whetherMovableObjectSnappedIntoTargetPos = 0;
+							movableObject.GetComponent<IOMovableObjectProperties2>().movableObjectSnappedIntoAtLeastOneTargetPos = 0;
+						}
+					}
+				}
+			}
+			else
+			{
+				SetVisible(targetObject, false);
+				target.whetherMovableObjectSnappedIntoTargetPos = 0;
+				if (target.targetObjectWasPicked)
+				{
+					target.movableObjectSnappedIntoTargetPos = false;
+					target.targetObjectWasPicked = false;
+				}
+			}
+		}
+		foreach (GameObject movableObject in movableObjects)
+		{
+			if (movableObject.GetComponent<IOMovableObjectProperties2>().movableObjectSnappedIntoAtLeastOneTargetPos != 0)
+			{
+				SetVisible(movableObject, false);
+			}
+		}
+	}
+	
+	// Switches every renderer of the object and its children on or off.
+	void SetVisible(GameObject gameObjectToSet, bool visible)
+	{
+		foreach (Renderer renderer in gameObjectToSet.GetComponentsInChildren<Renderer>())
+		{
+			renderer.enabled = visible;
+		}
+	}
 }
