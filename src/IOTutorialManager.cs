@@ -287,9 +287,7 @@ public partial class IOTutorialManager : MonoBehaviour
 
 				if (this.tutorialContinueButton.GetComponent<IOHandleButton>().pressed)
 				{
-					// This clears the platform flag, not characterTutorialActive, so the character
-					// branch keeps running.
-					this.platformTutorialActive = false;
+					this.characterTutorialActive = false;
 					this.characterTutorialIsFinished = true;
 					
 					this.StopTutorial(7, 0);

@@ -34,7 +34,8 @@ public partial class n : MonoBehaviour
 	{
 		HoldNotActiveMovableObjects(movableObjects);
 		FindTheMovableObjectThatWasPicked(movableObjects);
-		targetObjects = FindTargetObjectsWithLayer(movableObject.layer);
+		if (movableObject)
+			targetObjects = FindTargetObjectsWithLayer(movableObject.layer);
 		AdjustVisibilityOfMovableAndTargetObjects(movableObjects, targetObjects);
 	}
 	

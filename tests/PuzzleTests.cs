@@ -127,5 +127,6 @@ public class PuzzleTests
 		Assert.True(Scene.Shown(slot));
 		Assert.False(Scene.Shown(part));
 		Assert.Equal(1, slot.GetComponent<IOTargetObjectProperties2>().whetherMovableObjectSnappedIntoTargetPos);
+		Scene.NoExceptions();
 	}
 }

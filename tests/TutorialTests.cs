@@ -66,6 +66,8 @@ public class TutorialTests
 		Assert.True(Scene.Shown(prompt));
 		Scene.Click(tutorial.tutorialContinueButton);
 		Assert.False(Scene.Shown(character));
+		Scene.Run(5);
+		Assert.False(Scene.Shown(prompt));
 		Assert.Equal(1, Time.timeScale);
 		Scene.NoExceptions();
 	}
