@@ -284,13 +284,13 @@ public partial class IOCameraFollow2 : MonoBehaviour
 				if (hitBarrier())
 					offset.z = ztemp;
 		
-				// The z limit sets offset from the range's half depth minus zoomParameter, without
-				// using the range or target position. Depth 40 and zoomParameter 2 give 18 or -22.
+				// The z limit sets offset zoomParameter inside the range's half depth, without
+				// using the range or target position. Depth 40 and zoomParameter 2 give 18 or -18.
 				if (target.transform.position.z + offset.z > cameraMovementRange.transform.position.z + cameraMovementRange.transform.localScale.z/2)
 					offset.z = cameraMovementRange.transform.localScale.z/2 - zoomParameter;
 		
 		      	if (target.transform.position.z + offset.z < cameraMovementRange.transform.position.z - cameraMovementRange.transform.localScale.z/2)
-					offset.z = -cameraMovementRange.transform.localScale.z/2 - zoomParameter;
+					offset.z = -cameraMovementRange.transform.localScale.z/2 + zoomParameter;
 						
 			}
 		}
@@ -371,7 +371,8 @@ public partial class IOCameraFollow2 : MonoBehaviour
 		}
 	}
 	
-	// Skipped while the character already is the target; LateUpdate sets the character view's offset.
+	// Skipped while the character already is the target, the press cleared either way; LateUpdate
+	// sets the character view's offset.
 	public void handleCharacterButton (){
 		if (target != mainCharacter.transform)
 			if (((IOHandleButton)characterViewButton.GetComponent(typeof(IOHandleButton))).pressed){
@@ -383,6 +384,7 @@ public partial class IOCameraFollow2 : MonoBehaviour
 				target = mainCharacter.transform;
 				((IOHandleButton)characterViewButton.GetComponent(typeof(IOHandleButton))).pressed=false;
 			}
+		((IOHandleButton)characterViewButton.GetComponent(typeof(IOHandleButton))).pressed=false;
 	}
 	
 	public bool hitBarrier(){

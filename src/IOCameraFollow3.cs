@@ -245,7 +245,7 @@ public class IOCameraFollow3 : MonoBehaviour
 
     /// <summary>
     /// Skipped while the character is already the target, so holding the button does not reapply
-    /// the mode each frame.
+    /// the mode each frame; the press is cleared either way.
     /// </summary>
     public virtual void handleCharacterButton()
     {
@@ -262,5 +262,6 @@ public class IOCameraFollow3 : MonoBehaviour
                 (characterViewButton.GetComponent("IOHandleButton") as IOHandleButton).pressed = false;
             }
         }
+        (characterViewButton.GetComponent("IOHandleButton") as IOHandleButton).pressed = false;
     }
 }

@@ -182,9 +182,8 @@ public class IOCameraFollow4 : MonoBehaviour
                 offset.z -= -1;
         }
 
-        // Enters the inventory view like handleInventoryButton but clears the inventory button,
-        // not the proceed button, so a held proceed button reapplies this every frame and cancels
-        // any pan made there.
+        // Enters the inventory view like handleInventoryButton and clears the proceed button, so a
+        // press applies it once.
         if ((proceedButton.GetComponent("IOHandleButton") as IOHandleButton).pressed)
         {
             (theGame.GetComponent("IOMainGameEngine3") as IOMainGameEngine3).characterMode = false;
@@ -206,7 +205,7 @@ public class IOCameraFollow4 : MonoBehaviour
             temp3Euler.y = temp2;
             temp3.eulerAngles = temp3Euler;
             transform.rotation = temp3;
-            (inventoryViewButton.GetComponent("IOHandleButton") as IOHandleButton).pressed = false;
+            (proceedButton.GetComponent("IOHandleButton") as IOHandleButton).pressed = false;
         }
     }
 
@@ -259,7 +258,8 @@ public class IOCameraFollow4 : MonoBehaviour
     }
 
     /// <summary>
-    /// Skipped while the character is already the target, so the button does nothing in that view.
+    /// Skipped while the character is already the target, so the button does nothing in that view;
+    /// the press is cleared either way.
     /// </summary>
     public virtual void handleCharacterButton()
     {
@@ -276,5 +276,6 @@ public class IOCameraFollow4 : MonoBehaviour
                 (characterViewButton.GetComponent("IOHandleButton") as IOHandleButton).pressed = false;
             }
         }
+        (characterViewButton.GetComponent("IOHandleButton") as IOHandleButton).pressed = false;
     }
 }

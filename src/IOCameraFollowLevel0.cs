@@ -187,7 +187,7 @@ public class IOCameraFollowLevel0 : MonoBehaviour
                 if (target.transform.position.z + offset.z > cameraMovementRange.transform.position.z + cameraMovementRange.transform.localScale.z / 2)
                     offset.z = cameraMovementRange.transform.localScale.z / 2 - zoomParameter;
                 if (target.transform.position.z + offset.z < cameraMovementRange.transform.position.z - cameraMovementRange.transform.localScale.z / 2)
-                    offset.z = -cameraMovementRange.transform.localScale.z / 2 - zoomParameter;
+                    offset.z = -cameraMovementRange.transform.localScale.z / 2 + zoomParameter;
             }
 
         // If inventory trigger

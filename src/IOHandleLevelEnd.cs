@@ -101,7 +101,8 @@ public class IOHandleLevelEnd : MonoBehaviour
 				PlayTrack(femaleDanceTrack);
 			}
 			((IOCameraFollow2)mainCamera.GetComponent(typeof(IOCameraFollow2))).enabled = false;
-			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).lastUnlockedLevel = Application.loadedLevel + 1;
+			if (((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).lastUnlockedLevel < Application.loadedLevel + 1)
+				((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).lastUnlockedLevel = Application.loadedLevel + 1;
 			((IOSaveGameManager)theGame.GetComponent(typeof(IOSaveGameManager))).saveTriggered = true;
 		}
 	}

@@ -43,12 +43,12 @@ public class IOHandleRotatingGate : MonoBehaviour
 	{
 	}
 
-	/// <summary>
-	/// Any collider leaving clears the flag, even one that is not the player.
-	/// </summary>
 	public virtual void OnTriggerExit(Collider other)
 	{
-		isBeingTouched = false;
+		if (other.gameObject.tag == "Player")
+		{
+			isBeingTouched = false;
+		}
 	}
 
 	public virtual void Main()

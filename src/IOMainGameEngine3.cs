@@ -192,7 +192,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
     public virtual GameObject[]? FindGameObjectsWithLayer(int layer)
     {
         GameObject[] goArray = (GameObject[])(GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
-        List<GameObject> goList = new List<GameObject>();
+        System.Collections.Generic.List<GameObject> goList = new System.Collections.Generic.List<GameObject>();
         for(int i = 0; i < goArray.Length; i++)
         {
             if(goArray[i].layer == layer)
@@ -218,7 +218,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
         {
             GameObject[] goArray = (GameObject[])(GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
             
-            List<GameObject> goList = new List<GameObject>();
+            System.Collections.Generic.List<GameObject> goList = new System.Collections.Generic.List<GameObject>();
             
             for(int i = 0; i < goArray.Length; i++)
             {

@@ -42,9 +42,9 @@ public class IONRotationTransferManager : MonoBehaviour
                 // numbers outside 0 to totalNumberOfSlots-1 are ignored.
                 if(((IONHandleSlotForTargetObject)(object)list[i3].GetComponent(typeof(IONHandleSlotForTargetObject))).slot == i)
                 {
-                    // The maximum only grows, so a slot keeps its peak z spin and never slows down
-                    // through this script.
-                    if(((Rigidbody)(object)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity.z > this.maxAngularVelocitySlot[i])
+                    // The maximum only grows in size, either way round, so a slot keeps its peak z
+                    // spin and never slows down through this script.
+                    if(Mathf.Abs(((Rigidbody)(object)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity.z) > Mathf.Abs(this.maxAngularVelocitySlot[i]))
                     {
                         this.maxAngularVelocitySlot[i] = ((Rigidbody)(object)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity.z;
                     }

@@ -123,9 +123,8 @@ using UnityEngine;
 					currentAngle += direction * increment / (teker1Scale / 2);
 					currentPosX = teker1PosX + Mathf.Sin(currentAngle) * (teker1Scale / 2);
 				}
-				// This uses teker2Scale with teker1's position, so the turnaround point only
-				// matches the first wheel's edge when the two wheels have the same scale.
-				if (currentPosX > teker1PosX - teker2Scale / 2 + pay) {
+				// Within pay of the first wheel's outer edge the pallet turns back to the top run.
+				if (currentPosX > teker1PosX - teker1Scale / 2 + pay) {
 				} else {
 					direction = 1;
 				}

@@ -41,8 +41,7 @@ using UnityEngine;
 				// negative z spin into travel toward +x.
 				velocityX = -masterAngularVelocityZ * masterObject.transform.localScale.x / 2;
 				Vector3 position = transform.position;
-				// fixedDeltaTime is used here even though this runs in Update.
-				position.x = transform.position.x + velocityX * Time.fixedDeltaTime;
+				position.x = transform.position.x + velocityX * Time.deltaTime;
 				transform.position = position;
 				// currentPosition was read before the move above, so the hide and wrap checks work
 				// on last frame's x.

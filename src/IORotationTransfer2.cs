@@ -8,6 +8,7 @@ using UnityEngine;
 	
 	public IORotationTransfer2 ()
 	{
+		additionalRotation = Quaternion.identity;
 	}
 
 	public virtual void Start ()
@@ -17,7 +18,7 @@ using UnityEngine;
 	public virtual void Update ()
 	{
 		// The offset is applied in the master's local frame because it comes after the master's
-		// rotation in the product. An all-zero default quaternion is not a valid rotation.
+		// rotation in the product; it is no turn until the inspector sets one.
 		transform.rotation = masterTransform.rotation * additionalRotation;
 	}
 

@@ -13,7 +13,10 @@ public class IOSmoothLookAtAroundY : MonoBehaviour
 	//	Smoothly from current rotation to desired rotation
 		if (target)
 		{
-			var rotation = Quaternion.LookRotation(target.position - transform.position);
+			// Height is left out, so the object turns around the vertical axis only.
+			var direction = target.position - transform.position;
+			direction.y = 0;
+			var rotation = Quaternion.LookRotation(direction);
 			// Slerp clamps its factor, so deltaTime*damping above 1 snaps straight to the target.
 			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);
 		}

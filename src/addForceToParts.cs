@@ -16,7 +16,7 @@ public class AddForceToParts:MonoBehaviour
 	{
 	}
 	
-	public virtual void OnTriggerStay (object Collider)
+	public virtual void OnTriggerStay (Collider other)
 	{
 		// Force always goes to the assigned projectile, using the Inspector vector.
 		projectile.GetComponent<Rigidbody>().AddForce (force);

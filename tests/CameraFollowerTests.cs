@@ -99,11 +99,14 @@ public class CameraFollowerTests
 		Assert.Equal(edge, (float)follow.offset.x);
 		Assert.True(cam.transform.position.x > 5);
 
+		Host.Key(KeyCode.Q, true);
 		Hold(follow.proceedButton, 2);
+		Host.Key(KeyCode.Q, false);
 		if (proceedOpensInventory)
 		{
 			Assert.Equal(inventory.transform, (Transform)follow.target);
 			Assert.True(engine.inventoryMode);
+			Assert.Equal(-1, (float)follow.offset.y, 3); // the press opens the view once; panning goes on
 		}
 		else
 			Assert.Equal(-1, (float)follow.offset.z, 3);
@@ -186,7 +189,7 @@ public class CameraFollowerTests
 		Assert.True((toTarget - smooth.transform.forward).magnitude > 0.1f);
 		Scene.Run(100);
 		Near(toTarget, smooth.transform.forward, 0.001f);
-		Near(toTarget, around.transform.forward, 0.001f);
+		Near(new Vector3(5, 0, 10).normalized, around.transform.forward, 0.001f);
 		Near(new Vector3(0, 3, 10).normalized, middle.transform.forward, 0.001f);
 		Assert.Equal(5, target.transform.position.x);
 		Assert.True(body.freezeRotation);

@@ -18,6 +18,8 @@ public class MachineTests
 		var turned = Add<IORotationTransfer2>(6, 0);
 		turned.masterTransform = master.transform;
 		turned.additionalRotation = Quaternion.Euler(0, 90, 0);
+		var plain = Add<IORotationTransfer2>(7, 0);
+		plain.masterTransform = master.transform;
 		Rigidbody pair = Body(10, 0);
 		pair.transform.rotation = Quaternion.Euler(0, 0, 90);
 		Body(8, 0, default, V(0, 0, 2)).gameObject.AddComponent<TwistGear>().pair = pair.transform;
@@ -25,7 +27,7 @@ public class MachineTests
 		manager.totalNumberOfSlots = 2;
 		manager.maxAngularVelocitySlot = new float[2];
 		int[] slots = { 0, 0, 1, 7 };
-		Rigidbody[] gears = Array.ConvertAll(new[] { 3f, 1, 0.5f, 9 }, z => Body(3 * z, 5, default, V(2, 0, z), "TargetObject"));
+		Rigidbody[] gears = Array.ConvertAll(new[] { 3f, 1, -0.5f, 9 }, z => Body(3 * z, 5, default, V(2, 0, z), "TargetObject"));
 		for (int i = 0; i < 4; i++)
 			gears[i].gameObject.AddComponent<IONHandleSlotForTargetObject>().slot = slots[i];
 		Scene.Run(50);
@@ -35,9 +37,10 @@ public class MachineTests
 		Assert.Equal(V(1, 0, -master.angularVelocity.z), mirrored.angularVelocity);
 		Assert.Equal(master.transform.rotation, copy.transform.rotation);
 		Assert.Equal(master.transform.rotation * Quaternion.Euler(0, 90, 0), turned.transform.rotation);
+		Assert.Equal(master.transform.rotation, plain.transform.rotation);
 		// 50 steps x 3 x 2 rad/s x 0.02 s about the pair's own Y
 		Assert.InRange((pair.transform.InverseTransformDirection(pair.angularVelocity) - V(0, 6, 0)).magnitude, 0, 0.01f);
-		Assert.Equal(new[] { 3f, 3f, 0.5f, 9f }, Array.ConvertAll(gears, g => g.angularVelocity.z));
+		Assert.Equal(new[] { 3f, 3f, -0.5f, 9f }, Array.ConvertAll(gears, g => g.angularVelocity.z));
 		Assert.All(gears, g => Assert.Equal(2, g.angularVelocity.x));
 		Scene.NoExceptions();
 	}

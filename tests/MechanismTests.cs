@@ -117,8 +117,9 @@ public class MechanismTests
 		tram.mover = mover;
 		tram.shift = new Vector3(0, 1, 0);
 		GameObject teker1 = Scene.Make("teker1", "Untagged", 0, 20), teker2 = Scene.Make("teker2", "Untagged", 10, 20);
-		teker1.transform.localScale = teker2.transform.localScale = new Vector3(10, 10, 10);
-		// The top run lies at the wheels' top edge less 1.2.
+		teker1.transform.localScale = new Vector3(10, 10, 10);
+		teker2.transform.localScale = new Vector3(8, 8, 8);
+		// The top run lies at the first wheel's top edge less 1.2.
 		GameObject pallet = Scene.Make("Pallet", "Untagged", 0, 23.8f);
 		IOPaletMove belt = pallet.AddComponent<IOPaletMove>();
 		belt.teker1 = teker1;
@@ -167,11 +168,15 @@ public class MechanismTests
 		Scene.Run(20);
 		Assert.InRange(pallet2.transform.position.x, 0, 0.5f);
 		Scene.Run(200);
-		Near(new Vector3(5.4f, 16.2f, 0), pallet, 0.15f);
+		Near(new Vector3(2.5f, 17.2f, 0), pallet, 0.15f);
 		Assert.Equal(180, pallet.transform.eulerAngles.z, 2);
 		Scene.Run(220);
-		Near(new Vector3(2.9f, 23.8f, 0), pallet, 0.15f);
+		// Round the first wheel to within pay of its own edge, then back on the top run.
+		Near(new Vector3(5.8f, 23.8f, 0), pallet, 0.15f);
 		Assert.Equal(0, Deg(pallet.transform.eulerAngles.z), 2);
+		float x = pallet2.transform.position.x;
+		Host.Frame(0.01f); // 2 units/s over a 0.01 s frame
+		Assert.Equal(x + 0.02f, pallet2.transform.position.x, 3);
 		Scene.NoExceptions();
 	}
 

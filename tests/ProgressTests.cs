@@ -70,13 +70,13 @@ public class ProgressTests
 		Host.Axis("Horizontal", 1);
 		Scene.Run(100);
 		Assert.True(level.engine.levelEnded);
-		Assert.Contains("Last Unlocked Level=3", File.ReadAllLines(Host.PrefsPath));
+		Assert.Contains("Last Unlocked Level=5", File.ReadAllLines(Host.PrefsPath)); // an earlier level keeps what is unlocked
 
 		level.engine.resetPlayerPrefs = true;
 		Scene.Run(1);
 		Assert.False(File.Exists(Host.PrefsPath));
 		Host.Quit();
-		Assert.Equal(new[] { "Last Unlocked Level=3", "Character=2" }, File.ReadAllLines(Host.PrefsPath));
+		Assert.Equal(new[] { "Last Unlocked Level=5", "Character=2" }, File.ReadAllLines(Host.PrefsPath));
 		Scene.NoExceptions();
 	}
 }
