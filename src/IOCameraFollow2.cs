@@ -87,7 +87,7 @@ public partial class IOCameraFollow2 : MonoBehaviour
 	/// Runs after all Update calls, so it follows where targets ended up this frame.
 	/// </summary>
 	public void LateUpdate (){
-		if ((bool)(IOHandleCameraForRotatingReflector)GetComponent(typeof(IOHandleCameraForRotatingReflector)))
+		if ((IOHandleCameraForRotatingReflector)GetComponent(typeof(IOHandleCameraForRotatingReflector)))
 			if (((IOHandleCameraForRotatingReflector)GetComponent(typeof(IOHandleCameraForRotatingReflector))).cameraSwipeIsDisabled) {
 				// This is a latch. Offset is saved once when camera swipe becomes disabled, and
 				// drag input restores it each frame until swipe is enabled again.

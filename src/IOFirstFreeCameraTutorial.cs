@@ -25,7 +25,7 @@ public class IOFirstFreeCameraTutorial : MonoBehaviour
 	public IOFirstFreeCameraTutorial()
 	{
 		// One second by default; a value set in the Inspector replaces it.
-		duration = (float)1;
+		duration = 1;
 	}
 
 	public virtual void Start()

@@ -10,7 +10,7 @@ public class IOFixCharacterPositionZ : MonoBehaviour
 
 	public IOFixCharacterPositionZ()
 	{
-		pay = (float)0.2;
+		pay = 0.2f;
 	}
 
 	public virtual void Start()

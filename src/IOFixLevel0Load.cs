@@ -31,7 +31,7 @@ public class IOFixLevel0Load : MonoBehaviour
 		if (((IOMainGameEngine3)GetComponent(typeof(IOMainGameEngine3))).character == 1)
 		{
 			((Collider)maleCharacter.GetComponent(typeof(CharacterController))).enabled = true;
-			((CharacterController)maleCharacter.GetComponent(typeof(CharacterController))).radius = (float)0.3;
+			((CharacterController)maleCharacter.GetComponent(typeof(CharacterController))).radius = 0.3f;
 			((Behaviour)maleCharacter.GetComponent(typeof(CharacterMotor))).enabled = true;
 			((Behaviour)maleCharacter.GetComponent(typeof(IO2DPlatformController))).enabled = true;
 			((Behaviour)maleCharacter.GetComponent(typeof(IO2DPlatformControllerBridge))).enabled = true;
@@ -39,7 +39,7 @@ public class IOFixLevel0Load : MonoBehaviour
 		if (((IOMainGameEngine3)GetComponent(typeof(IOMainGameEngine3))).character == 2)
 		{
 			((Collider)femaleCharacter.GetComponent(typeof(CharacterController))).enabled = true;
-			((CharacterController)femaleCharacter.GetComponent(typeof(CharacterController))).radius = (float)0.3;
+			((CharacterController)femaleCharacter.GetComponent(typeof(CharacterController))).radius = 0.3f;
 			((Behaviour)femaleCharacter.GetComponent(typeof(CharacterMotor))).enabled = true;
 			((Behaviour)femaleCharacter.GetComponent(typeof(IO2DPlatformController))).enabled = true;
 			((Behaviour)femaleCharacter.GetComponent(typeof(IO2DPlatformControllerBridge))).enabled = true;

@@ -18,7 +18,7 @@ public class IOFollowTheMaster : MonoBehaviour
 	public virtual void Update()
 	{
 		// Unity null check; skips the copy once the player is destroyed or missing.
-		if ((bool)masterObject)
+		if (masterObject)
 		{
 			transform.position = masterObject.transform.position;
 		}

@@ -20,7 +20,7 @@ public class IOForceUpwards : MonoBehaviour
 
 	public IOForceUpwards()
 	{
-		isTimeForNewGeneration = (float)10;
+		isTimeForNewGeneration = 10;
 		lifeOfTheMarble = 20;
 		forceMultiplier = 1000;
 	}
@@ -37,9 +37,9 @@ public class IOForceUpwards : MonoBehaviour
 		if (passedTime >= isTimeForNewGeneration)
 		{
 			projectile = (GameObject)Instantiate(cannonball, initialPos, Quaternion.identity);
-			((Rigidbody)projectile.GetComponent(typeof(Rigidbody))).AddForce(Vector3.up * (float)forceMultiplier);
-			Destroy(projectile, (float)lifeOfTheMarble);
-			passedTime = (float)0;
+			((Rigidbody)projectile.GetComponent(typeof(Rigidbody))).AddForce(Vector3.up * forceMultiplier);
+			Destroy(projectile, lifeOfTheMarble);
+			passedTime = 0;
 		}
 		// Added after the check, so the first shot waits a full interval.
 		passedTime += Time.deltaTime;

@@ -20,7 +20,7 @@ public class IOGameEndCharacterAnimationController : MonoBehaviour
 
 	public IOGameEndCharacterAnimationController()
 	{
-		timeToSwitch = (float)5 / 2;
+		timeToSwitch = 5f / 2;
 	}
 
 	public virtual void Start()
@@ -33,17 +33,17 @@ public class IOGameEndCharacterAnimationController : MonoBehaviour
 		// Switch time depends on the character: 2.5 seconds for 2, 2 for 1, otherwise unchanged.
 		if (((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).character == 2)
 		{
-			timeToSwitch = (float)5 / 2;
+			timeToSwitch = 5f / 2;
 		}
 		else if (((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).character == 1)
 		{
-			timeToSwitch = (float)2;
+			timeToSwitch = 2;
 		}
 		if (!active)
 		{
 			((Animation)GetComponent(typeof(Animation))).CrossFade(idleAnimation.name);
 		}
-		else if (timeAnimationStarted != (float)0)
+		else if (timeAnimationStarted != 0)
 		{
 			// Real time, so time scale changes don't stretch or shorten the switch.
 			if (Time.realtimeSinceStartup - timeAnimationStarted < timeToSwitch)

@@ -17,6 +17,6 @@ public class IOGetRigidbodyAngularVelocity : MonoBehaviour
 	public virtual void Update()
 	{
 		// Exposes only the z spin, in radians per second, each frame.
-		angVel = ((Component)this).GetComponent<Rigidbody>().angularVelocity.z;
+		angVel = GetComponent<Rigidbody>().angularVelocity.z;
 	}
 }

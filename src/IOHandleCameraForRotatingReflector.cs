@@ -38,7 +38,7 @@ public class IOHandleCameraForRotatingReflector : MonoBehaviour
 	public virtual void Update()
 	{
 		// Exactly reflectors 1 and 2 assigned: swipe is disabled while either is active.
-		if ((bool)rotatingReflector1 && (bool)rotatingReflector2 && !(bool)rotatingReflector3 && !(bool)rotatingReflector4 && !(bool)rotatingReflector5 && !(bool)rotatingReflector6 && !(bool)rotatingReflector7 && !(bool)rotatingReflector8)
+		if (rotatingReflector1 && rotatingReflector2 && !rotatingReflector3 && !rotatingReflector4 && !rotatingReflector5 && !rotatingReflector6 && !rotatingReflector7 && !rotatingReflector8)
 		{
 			if (((IOHandleRotatingReflector)rotatingReflector1.GetComponent(typeof(IOHandleRotatingReflector))).active || ((IOHandleRotatingReflector)rotatingReflector2.GetComponent(typeof(IOHandleRotatingReflector))).active)
 			{
@@ -50,7 +50,7 @@ public class IOHandleCameraForRotatingReflector : MonoBehaviour
 			}
 		}
 		// Exactly reflectors 1 to 4 assigned: swipe is disabled while any is active.
-		if ((bool)rotatingReflector1 && (bool)rotatingReflector2 && (bool)rotatingReflector3 && (bool)rotatingReflector4 && !(bool)rotatingReflector5 && !(bool)rotatingReflector6 && !(bool)rotatingReflector7 && !(bool)rotatingReflector8)
+		if (rotatingReflector1 && rotatingReflector2 && rotatingReflector3 && rotatingReflector4 && !rotatingReflector5 && !rotatingReflector6 && !rotatingReflector7 && !rotatingReflector8)
 		{
 			if (((IOHandleRotatingReflector)rotatingReflector1.GetComponent(typeof(IOHandleRotatingReflector))).active || ((IOHandleRotatingReflector)rotatingReflector2.GetComponent(typeof(IOHandleRotatingReflector))).active || ((IOHandleRotatingReflector)rotatingReflector3.GetComponent(typeof(IOHandleRotatingReflector))).active || ((IOHandleRotatingReflector)rotatingReflector4.GetComponent(typeof(IOHandleRotatingReflector))).active)
 			{
@@ -62,7 +62,7 @@ public class IOHandleCameraForRotatingReflector : MonoBehaviour
 			}
 		}
 		// All eight assigned: swipe is disabled while any one is active.
-		if ((bool)rotatingReflector1 && (bool)rotatingReflector2 && (bool)rotatingReflector3 && (bool)rotatingReflector4 && (bool)rotatingReflector5 && (bool)rotatingReflector6 && (bool)rotatingReflector7 && (bool)rotatingReflector8)
+		if (rotatingReflector1 && rotatingReflector2 && rotatingReflector3 && rotatingReflector4 && rotatingReflector5 && rotatingReflector6 && rotatingReflector7 && rotatingReflector8)
 		{
 			if (((IOHandleRotatingReflector)rotatingReflector1.GetComponent(typeof(IOHandleRotatingReflector))).active || ((IOHandleRotatingReflector)rotatingReflector2.GetComponent(typeof(IOHandleRotatingReflector))).active || ((IOHandleRotatingReflector)rotatingReflector3.GetComponent(typeof(IOHandleRotatingReflector))).active || ((IOHandleRotatingReflector)rotatingReflector4.GetComponent(typeof(IOHandleRotatingReflector))).active || ((IOHandleRotatingReflector)rotatingReflector5.GetComponent(typeof(IOHandleRotatingReflector))).active || ((IOHandleRotatingReflector)rotatingReflector6.GetComponent(typeof(IOHandleRotatingReflector))).active || ((IOHandleRotatingReflector)rotatingReflector7.GetComponent(typeof(IOHandleRotatingReflector))).active || ((IOHandleRotatingReflector)rotatingReflector8.GetComponent(typeof(IOHandleRotatingReflector))).active)
 			{

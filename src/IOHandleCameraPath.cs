@@ -29,7 +29,7 @@ public class IOHandleCameraPath : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerStay(Collider collider)
 	{
-		if (((Component)collider).gameObject.tag == "CameraPath")
+		if (collider.gameObject.tag == "CameraPath")
 		{
 			currentCharacterPosition = transform.position;
 			((IOCameraFollow2)mainCamera.GetComponent(typeof(IOCameraFollow2))).isWithinACameraPath = true;
@@ -42,7 +42,7 @@ public class IOHandleCameraPath : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerExit(Collider collider)
 	{
-		if (((Component)collider).gameObject.tag == "CameraPath")
+		if (collider.gameObject.tag == "CameraPath")
 		{
 			((IOCameraFollow2)mainCamera.GetComponent(typeof(IOCameraFollow2))).isWithinACameraPath = false;
 		}

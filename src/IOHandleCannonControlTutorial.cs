@@ -21,7 +21,7 @@ public class IOHandleCannonControlTutorial : MonoBehaviour
 	public IOHandleCannonControlTutorial()
 	{
 		// One second by default; a value set in the Inspector replaces it.
-		duration = (float)1;
+		duration = 1;
 	}
 
 	public virtual void Start()

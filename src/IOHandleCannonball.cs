@@ -15,6 +15,6 @@ public class IOHandleCannonball : MonoBehaviour
 	public virtual void Update()
 	{
 		// Disables collisions between this layer and layer 20 for every object on both layers.
-		Physics.IgnoreLayerCollision(((Component)this).gameObject.layer, 20, true);
+		Physics.IgnoreLayerCollision(gameObject.layer, 20, true);
 	}
 }

@@ -111,10 +111,10 @@ public class IOHandleLevelEnd : MonoBehaviour
 	{
 		// A clip already playing is left alone, so a second trigger entry does not restart the
 		// dance.
-		if (!((AudioSource)((Component)this).GetComponent(typeof(AudioSource))).isPlaying)
+		if (!((AudioSource)GetComponent(typeof(AudioSource))).isPlaying)
 		{
-			((AudioSource)((Component)this).GetComponent(typeof(AudioSource))).clip = audioClip;
-			((AudioSource)((Component)this).GetComponent(typeof(AudioSource))).Play();
+			((AudioSource)GetComponent(typeof(AudioSource))).clip = audioClip;
+			((AudioSource)GetComponent(typeof(AudioSource))).Play();
 		}
 	}
 

@@ -23,11 +23,11 @@ public class IOHandleRotatingGate : MonoBehaviour
 	{
 		if (isBeingTouched)
 		{
-			((Rigidbody)((Component)this).gameObject.GetComponent(typeof(Rigidbody))).isKinematic = true;
+			((Rigidbody)gameObject.GetComponent(typeof(Rigidbody))).isKinematic = true;
 		}
 		else
 		{
-			((Rigidbody)((Component)this).gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
+			((Rigidbody)gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
 		}
 	}
 

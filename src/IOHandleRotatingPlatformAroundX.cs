@@ -35,7 +35,7 @@ public class IOHandleRotatingPlatformAroundX : MonoBehaviour
 	public virtual void Update()
 	{
 		// Copies kept for inspection only; the trigger handlers read the rigidbodies directly.
-		currentAngularVelocity = ((Rigidbody)((Component)this).GetComponent(typeof(Rigidbody))).angularVelocity;
+		currentAngularVelocity = ((Rigidbody)GetComponent(typeof(Rigidbody))).angularVelocity;
 		masterAngularVelocity = ((Rigidbody)masterObjectForRotation.GetComponent(typeof(Rigidbody))).angularVelocity;
 	}
 
@@ -48,9 +48,9 @@ public class IOHandleRotatingPlatformAroundX : MonoBehaviour
 			if (!(Mathf.Abs(((Rigidbody)masterObjectForRotation.GetComponent(typeof(Rigidbody))).angularVelocity.x) > angularVelocityXLimit))
 			{
 				float num = targetAngularVelocity;
-				Vector3 angularVelocity = ((Rigidbody)((Component)this).GetComponent(typeof(Rigidbody))).angularVelocity;
+				Vector3 angularVelocity = ((Rigidbody)GetComponent(typeof(Rigidbody))).angularVelocity;
 				angularVelocity.x = num;
-				((Rigidbody)((Component)this).GetComponent(typeof(Rigidbody))).angularVelocity = angularVelocity;
+				((Rigidbody)GetComponent(typeof(Rigidbody))).angularVelocity = angularVelocity;
 				Debug.Log("1");
 			}
 		}
@@ -65,9 +65,9 @@ public class IOHandleRotatingPlatformAroundX : MonoBehaviour
 			if (!(Mathf.Abs(((Rigidbody)masterObjectForRotation.GetComponent(typeof(Rigidbody))).angularVelocity.x) > angularVelocityXLimit))
 			{
 				int num = 0;
-				Vector3 angularVelocity = ((Rigidbody)((Component)this).GetComponent(typeof(Rigidbody))).angularVelocity;
+				Vector3 angularVelocity = ((Rigidbody)GetComponent(typeof(Rigidbody))).angularVelocity;
 				angularVelocity.x = num;
-				((Rigidbody)((Component)this).GetComponent(typeof(Rigidbody))).angularVelocity = angularVelocity;
+				((Rigidbody)GetComponent(typeof(Rigidbody))).angularVelocity = angularVelocity;
 				Debug.Log("2");
 			}
 		}

@@ -24,7 +24,7 @@ public class IOHandleRotatingReflector : MonoBehaviour
 		// Stores a reference to the same transform, not a copy, so the rotation written back later
 		// is the current one.
 		currentTransform = transform;
-		((Rigidbody)((Component)this).GetComponent(typeof(Rigidbody))).isKinematic = true;
+		((Rigidbody)GetComponent(typeof(Rigidbody))).isKinematic = true;
 	}
 
 	public virtual void Update()
@@ -42,7 +42,7 @@ public class IOHandleRotatingReflector : MonoBehaviour
 	public virtual void OnMouseDown()
 	{
 		active = true;
-		((Rigidbody)((Component)this).GetComponent(typeof(Rigidbody))).isKinematic = false;
+		((Rigidbody)GetComponent(typeof(Rigidbody))).isKinematic = false;
 	}
 
 	/// <summary>
@@ -52,7 +52,7 @@ public class IOHandleRotatingReflector : MonoBehaviour
 	{
 		currentTransform = transform;
 		active = false;
-		((Rigidbody)((Component)this).GetComponent(typeof(Rigidbody))).isKinematic = true;
+		((Rigidbody)GetComponent(typeof(Rigidbody))).isKinematic = true;
 	}
 
 	public virtual void Main()

@@ -25,11 +25,11 @@ public class IOHandleSoundDuringPause : MonoBehaviour
 		// Checked every frame, so UnPause is called repeatedly when not paused.
 		if (((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).pauseMode)
 		{
-			((AudioSource)((Component)this).GetComponent(typeof(AudioSource))).Pause();
+			((AudioSource)GetComponent(typeof(AudioSource))).Pause();
 		}
 		else
 		{
-			((AudioSource)((Component)this).GetComponent(typeof(AudioSource))).UnPause();
+			((AudioSource)GetComponent(typeof(AudioSource))).UnPause();
 		}
 	}
 

@@ -32,11 +32,11 @@ public class IOHandleTargetAvailabilitySetOf2 : MonoBehaviour
 		GameObject[] array = movableObjects;
 		foreach (GameObject movableObject in array)
 		{
-			if ((bool)object1 && movableObject.layer == object1.layer)
+			if (object1 && movableObject.layer == object1.layer)
 			{
 				relevantMovableObject1 = movableObject;
 			}
-			if ((bool)object2 && movableObject.layer == object2.layer)
+			if (object2 && movableObject.layer == object2.layer)
 			{
 				relevantMovableObject2 = movableObject;
 			}

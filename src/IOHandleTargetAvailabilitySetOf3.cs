@@ -36,15 +36,15 @@ public class IOHandleTargetAvailabilitySetOf3 : MonoBehaviour
 		GameObject[] array = movableObjects;
 		foreach (GameObject movableObject in array)
 		{
-			if ((bool)object1 && movableObject.layer == object1.layer)
+			if (object1 && movableObject.layer == object1.layer)
 			{
 				relevantMovableObject1 = movableObject;
 			}
-			if ((bool)object2 && movableObject.layer == object2.layer)
+			if (object2 && movableObject.layer == object2.layer)
 			{
 				relevantMovableObject2 = movableObject;
 			}
-			if ((bool)object3 && movableObject.layer == object3.layer)
+			if (object3 && movableObject.layer == object3.layer)
 			{
 				relevantMovableObject3 = movableObject;
 			}

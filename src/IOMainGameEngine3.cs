@@ -110,8 +110,8 @@ public partial class IOMainGameEngine3 : MonoBehaviour
         GameObject[] list = this.movableObjects;
         for(int len = list.Length; i < len; i++)
         {
-            ((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition = list[i].transform.position;
-            ((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialRotation = list[i].transform.eulerAngles;
+            ((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition = list[i].transform.position;
+            ((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialRotation = list[i].transform.eulerAngles;
         }
         // Starting in inventory mode makes the first idle frame enable the camera's look-around
         // script.
@@ -155,7 +155,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
         {
             if(!this.hasPlayed)
             {
-                ((AudioSource)(object)((Component)this).GetComponent(typeof(AudioSource))).PlayOneShot(this.snapSound);
+                ((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(this.snapSound);
                 this.hasPlayed = true;
             }
         } else
@@ -191,7 +191,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
     /// </summary>
     public virtual GameObject[]? FindGameObjectsWithLayer(int layer)
     {
-        GameObject[] goArray = (GameObject[])(GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
+        GameObject[] goArray = (GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
         System.Collections.Generic.List<GameObject> goList = new System.Collections.Generic.List<GameObject>();
         for(int i = 0; i < goArray.Length; i++)
         {
@@ -216,7 +216,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
         GameObject[]? result = default(GameObject[]);
         if(movableObject)
         {
-            GameObject[] goArray = (GameObject[])(GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
+            GameObject[] goArray = (GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
             
             System.Collections.Generic.List<GameObject> goList = new System.Collections.Generic.List<GameObject>();
             
@@ -250,43 +250,43 @@ public partial class IOMainGameEngine3 : MonoBehaviour
         GameObject[] list = movableObjects;
         for(int len = list.Length; i < len; i++)
         {
-            if(!((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectWasPicked)
+            if(!((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectWasPicked)
             {
                 // Within tolerance on x the object is placed exactly at its rest position; with
                 // tolerance 1, an object 0.5 away on x jumps straight back.
-                if(Mathf.Abs (list[i].transform.position.x - ((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition.x) < this.tolerance)
+                if(Mathf.Abs (list[i].transform.position.x - ((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition.x) < this.tolerance)
                 {
-                    list[i].transform.position = ((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition;
+                    list[i].transform.position = ((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition;
                 }
                 if(this.inventoryMode)
                 {
-                    ((IOSmoothLookAtAroundY)(object)((Component)this.mainCamera).GetComponent(typeof(IOSmoothLookAtAroundY))).enabled = true;
+                    ((IOSmoothLookAtAroundY)this.mainCamera.GetComponent(typeof(IOSmoothLookAtAroundY))).enabled = true;
                 }
                 // Spring force is 20 times the offset: an object 2 units away is pushed with force
                 // 40 toward its rest position.
-                list[i].GetComponent<Rigidbody>().AddForce(this.forceConstant * (((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition - list[i].transform.position));
+                list[i].GetComponent<Rigidbody>().AddForce(this.forceConstant * (((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition - list[i].transform.position));
                 
                 list[i].GetComponent<Rigidbody>().velocity = list[i].GetComponent<Rigidbody>().velocity * 0.9f;
                 
                 // Camera switching is skipped while the camera follows the wide-angle target or
                 // the main character, so those views are not overridden.
-                if(((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).target != ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).wideAngleTarget.transform
-                    && ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).target != ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).mainCharacter.transform)
+                if(((IOCameraFollow2)this.mainCamera.GetComponent(typeof(IOCameraFollow2))).target != ((IOCameraFollow2)this.mainCamera.GetComponent(typeof(IOCameraFollow2))).wideAngleTarget.transform
+                    && ((IOCameraFollow2)this.mainCamera.GetComponent(typeof(IOCameraFollow2))).target != ((IOCameraFollow2)this.mainCamera.GetComponent(typeof(IOCameraFollow2))).mainCharacter.transform)
                 {
                     // After a snap the camera moves to the wide-angle view once and justSnapped is
                     // cleared; otherwise it keeps returning to the inventory view.
                     if(this.justSnapped)
                     {
-                        ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).target = ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).wideAngleTarget.transform;
-                        ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).offset = wideAngleViewOffset;
+                        ((IOCameraFollow2)this.mainCamera.GetComponent(typeof(IOCameraFollow2))).target = ((IOCameraFollow2)this.mainCamera.GetComponent(typeof(IOCameraFollow2))).wideAngleTarget.transform;
+                        ((IOCameraFollow2)this.mainCamera.GetComponent(typeof(IOCameraFollow2))).offset = wideAngleViewOffset;
                         this.inventoryMode = false;
                         this.wideAngleViewMode = true;
                         this.cameraViewButtonsAreVisible = true;
                         this.justSnapped = false;
                     } else
                     {
-                        ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).target = ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).inventoryTarget.transform;
-                        ((IOCameraFollow2)(object)((Component)this.mainCamera).GetComponent(typeof(IOCameraFollow2))).offset = inventoryCameraOffset;
+                        ((IOCameraFollow2)this.mainCamera.GetComponent(typeof(IOCameraFollow2))).target = ((IOCameraFollow2)this.mainCamera.GetComponent(typeof(IOCameraFollow2))).inventoryTarget.transform;
+                        ((IOCameraFollow2)this.mainCamera.GetComponent(typeof(IOCameraFollow2))).offset = inventoryCameraOffset;
                         this.wideAngleViewMode = false;
                         this.inventoryMode = true;
                     }
@@ -301,7 +301,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
         GameObject[] list = this.movableObjects;
         for(int len = list.Length; i < len; i++)
         {
-            if(((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectWasPicked)
+            if(((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectWasPicked)
             {
                 this.movableObject = list[i];
             }
@@ -330,9 +330,9 @@ public partial class IOMainGameEngine3 : MonoBehaviour
             int len2;
             for(len0 = list0.Length; i1 < len0; i1++)
             {
-                if(((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos)
+                if(((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos)
                 {
-                    if(!((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
+                    if(!((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
                     {
                         i = 0;
                         list = this.movableObjects;
@@ -342,7 +342,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
                             {
                                 this.Hide(list[i]);
                                 this.Show(list0[i1]);
-                                ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 1;
+                                ((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 1;
                             }
                         }
                     } else
@@ -359,9 +359,9 @@ public partial class IOMainGameEngine3 : MonoBehaviour
                                 // lands 1.2 units left.
                                 list1[i0].transform.position = new Vector3(list0[i1].transform.position.x - 1.2f*this.tolerance, list0[i1].transform.position.y, list0[i1].transform.position.z);
                                 Hide(list0[i1]);
-                                ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos = false;
-                                ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 0;
-                                ((IOMovableObjectProperties2)(object)list1[i0].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos = 0;
+                                ((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos = false;
+                                ((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 0;
+                                ((IOMovableObjectProperties2)list1[i0].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos = 0;
                             }
                         }
                     }
@@ -369,11 +369,11 @@ public partial class IOMainGameEngine3 : MonoBehaviour
                 {
                     // Target objects stay hidden until a piece is snapped into them.
                     Hide(list0[i1]);
-                    ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 0;
-                    if(((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
+                    ((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 0;
+                    if(((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
                     {
-                        ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos = false;
-                        ((IOTargetObjectProperties2)(object)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked = false;
+                        ((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos = false;
+                        ((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked = false;
                     }
                 }
             }
@@ -383,7 +383,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
             list10 = this.movableObjects;
             for(len2 = list10.Length; i2 < len2; i2++)
             {
-                if(((IOMovableObjectProperties2)(object)list10[i2].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos != 0)
+                if(((IOMovableObjectProperties2)list10[i2].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos != 0)
                 {
                     Hide(list10[i2]);
                 }
@@ -401,7 +401,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
         GameObject[] list0 = targetObjects;
         for(int len0 = list0.Length; i < len0; i++)
         {
-            if(((IOTargetObjectProperties2)(object)list0[i].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
+            if(((IOTargetObjectProperties2)list0[i].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
             {
                 int j = 0;
                 GameObject[] list = movableObjects;
@@ -437,7 +437,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
             {
                 if(list0[i].layer == list[j].layer)
                 {
-                    ((IOMovableObjectProperties2)(object)list0[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos = ((IOMovableObjectProperties2)(object)list0[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos + ((IOTargetObjectProperties2)(object)list[j].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos;
+                    ((IOMovableObjectProperties2)list0[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos = ((IOMovableObjectProperties2)list0[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos + ((IOTargetObjectProperties2)list[j].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos;
                 }
             }
         }
@@ -455,7 +455,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
         GameObject[] list0 = arr1;
         for(int len0 = list0.Length; i0 < len0; i0++)
         {
-            ((IOTargetObjectProperties2)(object)list0[i0].GetComponent(typeof(IOTargetObjectProperties2))).IOID = Application.loadedLevel * 1000 + i;
+            ((IOTargetObjectProperties2)list0[i0].GetComponent(typeof(IOTargetObjectProperties2))).IOID = Application.loadedLevel * 1000 + i;
             i++;
         }
     }
@@ -471,7 +471,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
         GameObject[] list1 = this.movableObjects;
         for(int len1 = list1.Length; i1 < len1; i1++)
         {
-            ((IOMovableObjectProperties2)(object)list1[i1].GetComponent(typeof(IOMovableObjectProperties2))).IOID = Application.loadedLevel * 100 + i;
+            ((IOMovableObjectProperties2)list1[i1].GetComponent(typeof(IOMovableObjectProperties2))).IOID = Application.loadedLevel * 100 + i;
             i++;
         }
     }
@@ -488,7 +488,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
             GameObject[] list = this.targetObjects;
             for(int len = list.Length; i < len; i++)
             {
-                IOTargetObjectProperties2 target = (IOTargetObjectProperties2)(object)list[i].GetComponent(typeof(IOTargetObjectProperties2));
+                IOTargetObjectProperties2 target = (IOTargetObjectProperties2)list[i].GetComponent(typeof(IOTargetObjectProperties2));
                 if(Mathf.Abs(list[i].transform.position.x - this.movableObject.transform.position.x) < this.tolerance
                     && Mathf.Abs(list[i].transform.position.y - this.movableObject.transform.position.y) < this.tolerance
                     && !target.objectDisabled && target.isActive && !target.movableObjectSnappedIntoTargetPos)
@@ -509,7 +509,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
         GameObject[] list = this.movableObjects;
         for(int len = list.Length; i < len; i++)
         {
-            ((Collider)(object)list[i].GetComponent(typeof(Collider))).enabled = ((IOMovableObjectProperties2)(object)list[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos == 0;
+            ((Collider)list[i].GetComponent(typeof(Collider))).enabled = ((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos == 0;
         }
     }
     

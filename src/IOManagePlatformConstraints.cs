@@ -22,10 +22,10 @@ public class IOManagePlatformConstraints : MonoBehaviour
     {
         // Requires IOTargetObjectProperties2 on the same GameObject; the constraint is reapplied
         // every frame while snapped.
-        if(((IOTargetObjectProperties2)(object)((Component)this).gameObject.GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos)
+        if(((IOTargetObjectProperties2)gameObject.GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos)
         {
-            ((Component)this).GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
-            ((Component)this).GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
+            GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
         }
     }
     

@@ -35,12 +35,12 @@ public class IOMarbleSource : MonoBehaviour
     
     public virtual void Update()
     {
-        this.initialPos = ((Component)this).transform.position;
+        this.initialPos = transform.position;
         // The first spawn happens only after the full interval has passed, 10 seconds by default;
         // scaled time means none appear while paused.
         if(this.passedTime >= this.isTimeForNewGeneration)
         {
-            this.projectile = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)this.cannonball, this.initialPos, Quaternion.identity);
+            this.projectile = (GameObject)UnityEngine.Object.Instantiate(this.cannonball, this.initialPos, Quaternion.identity);
             object? projectileObject = this.projectile;
             if(!(projectileObject is UnityEngine.Object))
             {

@@ -28,10 +28,10 @@ public class IOMarbleSourceReceiver : MonoBehaviour
     
     public virtual void OnTriggerExit(Collider other)
     {
-        this.initialPos = ((Component)this).transform.position;
-        GameObject c = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)this.cannonball, this.initialPos, Quaternion.identity);
+        this.initialPos = transform.position;
+        GameObject c = (GameObject)UnityEngine.Object.Instantiate(this.cannonball, this.initialPos, Quaternion.identity);
         // Each spawned copy is removed after 5 seconds by default.
-        UnityEngine.Object.Destroy((UnityEngine.Object)c, this.lifeOfTheMarble);
+        UnityEngine.Object.Destroy(c, this.lifeOfTheMarble);
     }
     
     public virtual void Update()

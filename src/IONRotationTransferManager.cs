@@ -40,17 +40,17 @@ public class IONRotationTransferManager : MonoBehaviour
             {
                 // Every target object needs IONHandleSlotForTargetObject and a Rigidbody; slot
                 // numbers outside 0 to totalNumberOfSlots-1 are ignored.
-                if(((IONHandleSlotForTargetObject)(object)list[i3].GetComponent(typeof(IONHandleSlotForTargetObject))).slot == i)
+                if(((IONHandleSlotForTargetObject)list[i3].GetComponent(typeof(IONHandleSlotForTargetObject))).slot == i)
                 {
                     // The maximum only grows in size, either way round, so a slot keeps its peak z
                     // spin and never slows down through this script.
-                    if(Mathf.Abs(((Rigidbody)(object)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity.z) > Mathf.Abs(this.maxAngularVelocitySlot[i]))
+                    if(Mathf.Abs(((Rigidbody)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity.z) > Mathf.Abs(this.maxAngularVelocitySlot[i]))
                     {
-                        this.maxAngularVelocitySlot[i] = ((Rigidbody)(object)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity.z;
+                        this.maxAngularVelocitySlot[i] = ((Rigidbody)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity.z;
                     }
-                    Vector3 angularVelocity = ((Rigidbody)(object)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity;
+                    Vector3 angularVelocity = ((Rigidbody)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity;
                     angularVelocity.z = this.maxAngularVelocitySlot[i];
-                    ((Rigidbody)(object)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity = angularVelocity;
+                    ((Rigidbody)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity = angularVelocity;
                 }
             }
         }

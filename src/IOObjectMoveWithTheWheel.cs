@@ -24,19 +24,19 @@ public class IOObjectMoveWithTheWheel : MonoBehaviour
     
     public virtual void Update()
     {
-        Vector3 position = ((Component)this).gameObject.transform.position;
+        Vector3 position = gameObject.transform.position;
         // Each axis is written back separately, but the result equals setting position to
         // attachment point plus shift in one step.
         position.x = this.attachmentPoint.position.x + this.shift.x;
-        ((Component)this).gameObject.transform.position = position;
+        gameObject.transform.position = position;
         
-        position = ((Component)this).gameObject.transform.position;
+        position = gameObject.transform.position;
         position.y = this.attachmentPoint.position.y + this.shift.y;
-        ((Component)this).gameObject.transform.position = position;
+        gameObject.transform.position = position;
         
-        position = ((Component)this).gameObject.transform.position;
+        position = gameObject.transform.position;
         position.z = this.attachmentPoint.position.z + this.shift.z;
-        ((Component)this).gameObject.transform.position = position;
+        gameObject.transform.position = position;
     }
     
     public void Main()

@@ -323,12 +323,12 @@ public partial class IOTutorialManager : MonoBehaviour
 	{
 		foreach (var tempGameObj in this.tutorialItem)
 		{
-			if ((bool)tempGameObj.GetComponent<IOTutorialItem>() && tempGameObj.GetComponent<IOTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOTutorialItem>().page == pageNo)
+			if (tempGameObj.GetComponent<IOTutorialItem>() && tempGameObj.GetComponent<IOTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOTutorialItem>().page == pageNo)
 			{
 				tempGameObj.GetComponent<IOTutorialItem>().active = true;
 			}
 
-			if ((bool)tempGameObj.GetComponent<IOBlinkingTutorialItem>() && tempGameObj.GetComponent<IOBlinkingTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOBlinkingTutorialItem>().page == pageNo)
+			if (tempGameObj.GetComponent<IOBlinkingTutorialItem>() && tempGameObj.GetComponent<IOBlinkingTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOBlinkingTutorialItem>().page == pageNo)
 			{
 				tempGameObj.GetComponent<IOBlinkingTutorialItem>().active = true;
 			}
@@ -339,12 +339,12 @@ public partial class IOTutorialManager : MonoBehaviour
 	{
 		foreach (var tempGameObj in this.tutorialItem)
 		{
-			if ((bool)tempGameObj.GetComponent<IOTutorialItem>() && tempGameObj.GetComponent<IOTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOTutorialItem>().page == pageNo)
+			if (tempGameObj.GetComponent<IOTutorialItem>() && tempGameObj.GetComponent<IOTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOTutorialItem>().page == pageNo)
 			{
 				tempGameObj.GetComponent<IOTutorialItem>().active = false;
 			}
 
-			if ((bool)tempGameObj.GetComponent<IOBlinkingTutorialItem>() && tempGameObj.GetComponent<IOBlinkingTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOBlinkingTutorialItem>().page == pageNo)
+			if (tempGameObj.GetComponent<IOBlinkingTutorialItem>() && tempGameObj.GetComponent<IOBlinkingTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOBlinkingTutorialItem>().page == pageNo)
 			{
 				tempGameObj.GetComponent<IOBlinkingTutorialItem>().active = false;
 			}
@@ -359,7 +359,7 @@ public partial class IOTutorialManager : MonoBehaviour
 	{
 		foreach (var tempGameObj in this.tutorialItem)
 		{
-			if ((bool)tempGameObj.GetComponent<IOTutorialItem>() && tempGameObj.GetComponent<IOTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOTutorialItem>().page == pageNo)
+			if (tempGameObj.GetComponent<IOTutorialItem>() && tempGameObj.GetComponent<IOTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOTutorialItem>().page == pageNo)
 			{
 				if (this.GetComponent<IOMainGameEngine3>().inventoryMode)
 				{
@@ -371,7 +371,7 @@ public partial class IOTutorialManager : MonoBehaviour
 				}
 			}
 
-			if ((bool)tempGameObj.GetComponent<IOBlinkingTutorialItem>() && tempGameObj.GetComponent<IOBlinkingTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOBlinkingTutorialItem>().page == pageNo)
+			if (tempGameObj.GetComponent<IOBlinkingTutorialItem>() && tempGameObj.GetComponent<IOBlinkingTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOBlinkingTutorialItem>().page == pageNo)
 			{
 				if (this.GetComponent<IOMainGameEngine3>().inventoryMode)
 				{
@@ -410,7 +410,7 @@ public partial class IOTutorialManager : MonoBehaviour
 		{
 			foreach (var tempGameObj in this.tutorialItem)
 			{
-				if ((bool)tempGameObj.GetComponent<IOTutorialItem>() && tempGameObj.GetComponent<IOTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOTutorialItem>().page == pageNo)
+				if (tempGameObj.GetComponent<IOTutorialItem>() && tempGameObj.GetComponent<IOTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOTutorialItem>().page == pageNo)
 				{
 					tempGameObj.layer = 0;
 				}
@@ -420,7 +420,7 @@ public partial class IOTutorialManager : MonoBehaviour
 		{
 			foreach (var tempGameObj in this.tutorialItem)
 			{
-				if ((bool)tempGameObj.GetComponent<IOTutorialItem>() && tempGameObj.GetComponent<IOTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOTutorialItem>().page == pageNo)
+				if (tempGameObj.GetComponent<IOTutorialItem>() && tempGameObj.GetComponent<IOTutorialItem>().tutorial == tutorialNo && tempGameObj.GetComponent<IOTutorialItem>().page == pageNo)
 				{
 					// ignore raycast
 					tempGameObj.layer = 2;

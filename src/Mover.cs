@@ -18,9 +18,9 @@ public class Mover : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		this.x_start = ((Component)this).transform.position.x;
-		this.y_start = ((Component)this).transform.position.y;
-		this.z_start = ((Component)this).transform.position.z;
+		this.x_start = transform.position.x;
+		this.y_start = transform.position.y;
+		this.z_start = transform.position.z;
 	}
 	
 	/// <summary>
@@ -34,7 +34,7 @@ public class Mover : MonoBehaviour
 		// units right and 3 units down.
 		if (!(Mathf.Cos(this.omega * this.index) <= 0))
 		{
-			if (!((double)this.move > 1))
+			if (!(this.move > 1))
 			{
 				this.move += Time.deltaTime;
 				this.y = this.y_start - this.amplitude * this.move;
@@ -50,7 +50,7 @@ public class Mover : MonoBehaviour
 		{
 			// The return phase uses 10 times the amplitude and stops once move/10 falls below -1,
 			// so it can travel much further back than forward.
-			if (!((double)(this.move / 10) < -1))
+			if (!(this.move / 10 < -1))
 			{
 				this.move -= Time.deltaTime;
 				this.y = this.y_start - 10 * this.amplitude * this.move;
@@ -69,17 +69,17 @@ public class Mover : MonoBehaviour
 	/// </summary>
 	private void ApplyPosition()
 	{
-		Vector3 position = ((Component)this).transform.position;
+		Vector3 position = transform.position;
 		position.y = this.y;
-		((Component)this).transform.position = position;
+		transform.position = position;
 
-		position = ((Component)this).transform.position;
+		position = transform.position;
 		position.x = this.x;
-		((Component)this).transform.position = position;
+		transform.position = position;
 
-		position = ((Component)this).transform.position;
+		position = transform.position;
 		position.z = this.z_start;
-		((Component)this).transform.position = position;
+		transform.position = position;
 	}
 	
 	private float index;

@@ -19,7 +19,7 @@ public class RotateToTarget : MonoBehaviour
                 {
                     // When the drag starts, the current angle is read, so rotation carries on from
                     // where the object is now.
-                    this.zRotation = ((Component)this).transform.eulerAngles.z;
+                    this.zRotation = transform.eulerAngles.z;
                 }
                 
                 if (Input.GetMouseButton(0))
@@ -27,7 +27,7 @@ public class RotateToTarget : MonoBehaviour
                     // Horizontal mouse movement turns the object around Z. X and Y rotation are
                     // set to 0.
                     this.zRotation += Input.GetAxis("Mouse X");
-                    ((Component)this).transform.eulerAngles = new Vector3((float)0, (float)0, this.zRotation);
+                    transform.eulerAngles = new Vector3(0, 0, this.zRotation);
                 }
             }
         }

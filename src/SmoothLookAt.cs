@@ -14,22 +14,22 @@ public class SmoothLookAt : MonoBehaviour
         
         public virtual void LateUpdate()
         {
-            if ((bool)this.target)
+            if (this.target)
             {
                 if (this.smooth)
                 {
                     // Slerp with deltaTime*damping turns part of the way toward the target each
                     // frame. With damping 6 at 60 fps, the step is 0.1. If the target sits on this
                     // position, LookRotation gets a zero vector.
-                    Quaternion rotation = Quaternion.LookRotation(this.target.position - ((Component)this).transform.position);
-                    ((Component)this).transform.rotation = Quaternion.Slerp(
-                                ((Component)this).transform.rotation, 
+                    Quaternion rotation = Quaternion.LookRotation(this.target.position - transform.position);
+                    transform.rotation = Quaternion.Slerp(
+                                transform.rotation, 
                                 rotation, 
                                 Time.deltaTime * this.damping);
                 }
                 else
                 {
-                    ((Component)this).transform.LookAt(this.target);
+                    transform.LookAt(this.target);
                 }
             }
         }
@@ -38,9 +38,9 @@ public class SmoothLookAt : MonoBehaviour
         {
             // The Rigidbody's own rotation is frozen so physics does not fight the look-at
             // turning.
-            if ((bool)((Component)this).GetComponent<Rigidbody>())
+            if (GetComponent<Rigidbody>())
             {
-                ((Component)this).GetComponent<Rigidbody>().freezeRotation = true;
+                GetComponent<Rigidbody>().freezeRotation = true;
             }
         }
         
