@@ -1,31 +1,33 @@
+using UnityEngine;
+
 [System.Serializable]
-public class IOHandleTargetAvailabilitySetOf6 : global::UnityEngine.MonoBehaviour
+public class IOHandleTargetAvailabilitySetOf6 : MonoBehaviour
 {
-    public global::UnityEngine.GameObject object1;
+    public GameObject object1;
     
-    public global::UnityEngine.GameObject object2;
+    public GameObject object2;
     
-    public global::UnityEngine.GameObject object3;
+    public GameObject object3;
     
-    public global::UnityEngine.GameObject object4;
+    public GameObject object4;
     
-    public global::UnityEngine.GameObject object5;
+    public GameObject object5;
     
-    public global::UnityEngine.GameObject object6;
+    public GameObject object6;
     
-    private global::UnityEngine.GameObject[] movableObjects;
+    private GameObject[] movableObjects;
     
-    private global::UnityEngine.GameObject relevantMovableObject1;
+    private GameObject relevantMovableObject1;
     
-    private global::UnityEngine.GameObject relevantMovableObject2;
+    private GameObject relevantMovableObject2;
     
-    private global::UnityEngine.GameObject relevantMovableObject3;
+    private GameObject relevantMovableObject3;
     
-    private global::UnityEngine.GameObject relevantMovableObject4;
+    private GameObject relevantMovableObject4;
     
-    private global::UnityEngine.GameObject relevantMovableObject5;
+    private GameObject relevantMovableObject5;
     
-    private global::UnityEngine.GameObject relevantMovableObject6;
+    private GameObject relevantMovableObject6;
     
     public IOHandleTargetAvailabilitySetOf6()
     {
@@ -35,9 +37,9 @@ public class IOHandleTargetAvailabilitySetOf6 : global::UnityEngine.MonoBehaviou
     {
         // Only active objects tagged MovableObject at the time Start runs are found. Objects that
         // appear later are never paired.
-        movableObjects = global::UnityEngine.GameObject.FindGameObjectsWithTag("MovableObject");
+        movableObjects = GameObject.FindGameObjectsWithTag("MovableObject");
         int i = 0;
-        global::UnityEngine.GameObject[] array = movableObjects;
+        GameObject[] array = movableObjects;
         for (int length = array.Length; i < length; i++)
         {
             // A movable object is paired with a slot by sharing that slot's layer, not by
@@ -163,7 +165,7 @@ public class IOHandleTargetAvailabilitySetOf6 : global::UnityEngine.MonoBehaviou
     }
 }
 [System.Serializable]
-public class IOHandleTargetDevice : global::UnityEngine.MonoBehaviour
+public class IOHandleTargetDevice : MonoBehaviour
 {
     public IOHandleTargetDevice()
     {
@@ -174,11 +176,11 @@ public class IOHandleTargetDevice : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOHandleTram : global::UnityEngine.MonoBehaviour
+public class IOHandleTram : MonoBehaviour
 {
-    public global::UnityEngine.GameObject mover;
+    public GameObject mover;
     
-    public global::UnityEngine.Vector3 shift;
+    public Vector3 shift;
     
     public IOHandleTram()
     {
@@ -200,7 +202,7 @@ public class IOHandleTram : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOHandleUSureMenu : global::UnityEngine.MonoBehaviour
+public class IOHandleUSureMenu : MonoBehaviour
 {
     public bool active;
     
@@ -221,15 +223,15 @@ public class IOHandleUSureMenu : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOHandleUnlockedButton : global::UnityEngine.MonoBehaviour
+public class IOHandleUnlockedButton : MonoBehaviour
 {
-    private global::UnityEngine.GameObject theGame;
+    private GameObject theGame;
     
     public int level;
     
-    public global::UnityEngine.GameObject child1;
+    public GameObject child1;
     
-    public global::UnityEngine.GameObject child2;
+    public GameObject child2;
     
     public IOHandleUnlockedButton()
     {
@@ -237,7 +239,7 @@ public class IOHandleUnlockedButton : global::UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+        theGame = GameObject.FindGameObjectWithTag("TheGame");
     }
     
     public virtual void Main()
@@ -245,7 +247,7 @@ public class IOHandleUnlockedButton : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOHandleUnlockedLevel : global::UnityEngine.MonoBehaviour
+public class IOHandleUnlockedLevel : MonoBehaviour
 {
     public IOHandleUnlockedLevel()
     {
@@ -256,19 +258,19 @@ public class IOHandleUnlockedLevel : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOHandleWayPoint : global::UnityEngine.MonoBehaviour
+public class IOHandleWayPoint : MonoBehaviour
 {
-    public global::UnityEngine.Transform waypointToBeSwapped;
+    public Transform waypointToBeSwapped;
     
-    public global::UnityEngine.GameObject pacer;
+    public GameObject pacer;
     
     public bool isTimeToSwap;
     
-    public global::UnityEngine.Vector3 angVel;
+    public Vector3 angVel;
     
-    private global::UnityEngine.Vector3 newPosition;
+    private Vector3 newPosition;
     
-    private global::UnityEngine.Vector3 oldPosition;
+    private Vector3 oldPosition;
     
     public IOHandleWayPoint()
     {
@@ -286,11 +288,11 @@ public class IOHandleWayPoint : global::UnityEngine.MonoBehaviour
     {
         // angVel only mirrors the pacer's angular velocity for viewing; the decision below reads
         // the Rigidbody directly. The pacer must have a Rigidbody.
-        angVel = this.pacer.GetComponent<global::UnityEngine.Rigidbody>().angularVelocity;
+        angVel = this.pacer.GetComponent<Rigidbody>().angularVelocity;
         // A positive z angular velocity on the pacer puts this object at the swapped waypoint, and
         // zero or negative returns it. For example, z = 0.4 gives newPosition, while z = 0 or -0.4
         // gives oldPosition.
-        if (!(this.pacer.GetComponent<global::UnityEngine.Rigidbody>().angularVelocity.z <= 0))
+        if (!(this.pacer.GetComponent<Rigidbody>().angularVelocity.z <= 0))
         {
             isTimeToSwap = true;
         }
@@ -313,13 +315,13 @@ public class IOHandleWayPoint : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOInGameMenuButtonsProperties : global::UnityEngine.MonoBehaviour
+public class IOInGameMenuButtonsProperties : MonoBehaviour
 {
-    private global::UnityEngine.GameObject theGame;
+    private GameObject theGame;
     
-    public global::UnityEngine.GameObject child1;
+    public GameObject child1;
     
-    private global::UnityEngine.GameObject dataBank;
+    private GameObject dataBank;
     
     public IOInGameMenuButtonsProperties()
     {
@@ -327,8 +329,8 @@ public class IOInGameMenuButtonsProperties : global::UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
-        dataBank = global::UnityEngine.GameObject.FindGameObjectWithTag("DataBank");
+        theGame = GameObject.FindGameObjectWithTag("TheGame");
+        dataBank = GameObject.FindGameObjectWithTag("DataBank");
     }
     
     public virtual void Main()
@@ -336,7 +338,7 @@ public class IOInGameMenuButtonsProperties : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOInitialization : global::UnityEngine.MonoBehaviour
+public class IOInitialization : MonoBehaviour
 {
     public IOInitialization()
     {
@@ -346,7 +348,7 @@ public class IOInitialization : global::UnityEngine.MonoBehaviour
     {
         // This loads the scene after the current one in build order, so this scene must not be the
         // last one in the build list.
-        global::UnityEngine.Application.LoadLevel(global::UnityEngine.Application.loadedLevel + 1);
+        Application.LoadLevel(Application.loadedLevel + 1);
     }
     
     public virtual void Update()
@@ -358,9 +360,9 @@ public class IOInitialization : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOInitializeLevel : global::UnityEngine.MonoBehaviour
+public class IOInitializeLevel : MonoBehaviour
 {
-    public global::UnityEngine.GameObject dataBank;
+    public GameObject dataBank;
     
     public IOInitializeLevel()
     {
@@ -370,7 +372,7 @@ public class IOInitializeLevel : global::UnityEngine.MonoBehaviour
     {
         // This needs an object tagged DataBank carrying IODataBank, and an IOMainGameEngine3 on
         // this same object. Progress and character are copied once, when the scene starts.
-        dataBank = global::UnityEngine.GameObject.FindGameObjectWithTag("DataBank");
+        dataBank = GameObject.FindGameObjectWithTag("DataBank");
         ((IOMainGameEngine3)this.GetComponent(typeof(IOMainGameEngine3))).lastUnlockedLevel = ((IODataBank)this.dataBank.GetComponent(typeof(IODataBank))).currentLastUnlockedLevel;
         // A stored 0 is treated as no saved progress, and play then starts with level 3 as the
         // last unlocked level.
@@ -390,13 +392,13 @@ public class IOInitializeLevel : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOInventoryTriggerLevel0 : global::UnityEngine.MonoBehaviour
+public class IOInventoryTriggerLevel0 : MonoBehaviour
 {
-    private global::UnityEngine.GameObject theGame;
+    private GameObject theGame;
     
-    public global::UnityEngine.GameObject mainCamera;
+    public GameObject mainCamera;
     
-    public global::UnityEngine.Transform inventoryTarget;
+    public Transform inventoryTarget;
     
     public bool triggered;
     
@@ -406,7 +408,7 @@ public class IOInventoryTriggerLevel0 : global::UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+        theGame = GameObject.FindGameObjectWithTag("TheGame");
     }
     
     public virtual void OnTriggerEnter()
@@ -425,7 +427,7 @@ public class IOInventoryTriggerLevel0 : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOIsObject : global::UnityEngine.MonoBehaviour
+public class IOIsObject : MonoBehaviour
 {
     public bool picked;
     
@@ -460,7 +462,7 @@ public class IOIsObject : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOIsRotatingObject : global::UnityEngine.MonoBehaviour
+public class IOIsRotatingObject : MonoBehaviour
 {
     public IOIsRotatingObject()
     {
@@ -479,11 +481,11 @@ public class IOIsRotatingObject : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOJumpButton : global::UnityEngine.MonoBehaviour
+public class IOJumpButton : MonoBehaviour
 {
-    private global::UnityEngine.GameObject theGame;
+    private GameObject theGame;
     
-    public global::UnityEngine.GameObject mainCharacter;
+    public GameObject mainCharacter;
     
     public bool pressed;
     
@@ -493,8 +495,8 @@ public class IOJumpButton : global::UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
-        mainCharacter = global::UnityEngine.GameObject.FindGameObjectWithTag("Player");
+        theGame = GameObject.FindGameObjectWithTag("TheGame");
+        mainCharacter = GameObject.FindGameObjectWithTag("Player");
     }
     
     public virtual void Main()
@@ -502,25 +504,25 @@ public class IOJumpButton : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOJumpTutorial : global::UnityEngine.MonoBehaviour
+public class IOJumpTutorial : MonoBehaviour
 {
-    private global::UnityEngine.GameObject theGame;
+    private GameObject theGame;
     
     public bool firstTimeCharacterButtonPressed;
     
     public bool controllerTutorialActive;
     
-    public global::UnityEngine.GameObject maleButton;
+    public GameObject maleButton;
     
-    public global::UnityEngine.GameObject femaleButton;
+    public GameObject femaleButton;
     
     public float duration;
     
     public float amplitude;
     
-    public global::UnityEngine.GameObject maleCharacter;
+    public GameObject maleCharacter;
     
-    public global::UnityEngine.GameObject femaleCharacter;
+    public GameObject femaleCharacter;
     
     public IOJumpTutorial()
     {
@@ -531,7 +533,7 @@ public class IOJumpTutorial : global::UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+        theGame = GameObject.FindGameObjectWithTag("TheGame");
         // Both flags are reset on every scene load, overriding any values saved in the inspector.
         firstTimeCharacterButtonPressed = false;
         controllerTutorialActive = false;
@@ -542,21 +544,21 @@ public class IOJumpTutorial : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOLeftRightTutorial : global::UnityEngine.MonoBehaviour
+public class IOLeftRightTutorial : MonoBehaviour
 {
-    private global::UnityEngine.GameObject theGame;
+    private GameObject theGame;
     
     public bool firstTimeCharacterButtonPressed;
     
     public bool controllerTutorialActive;
     
-    public global::UnityEngine.GameObject maleButton;
+    public GameObject maleButton;
     
-    public global::UnityEngine.GameObject femaleButton;
+    public GameObject femaleButton;
     
-    public global::UnityEngine.GameObject maleCharacter;
+    public GameObject maleCharacter;
     
-    public global::UnityEngine.GameObject femaleCharacter;
+    public GameObject femaleCharacter;
     
     public float duration;
     
@@ -571,7 +573,7 @@ public class IOLeftRightTutorial : global::UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+        theGame = GameObject.FindGameObjectWithTag("TheGame");
         // Both flags are reset on every scene load, overriding any values saved in the inspector.
         firstTimeCharacterButtonPressed = false;
         controllerTutorialActive = false;
@@ -582,13 +584,13 @@ public class IOLeftRightTutorial : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOLevelEndButtonProperties : global::UnityEngine.MonoBehaviour
+public class IOLevelEndButtonProperties : MonoBehaviour
 {
-    private global::UnityEngine.GameObject theGame;
+    private GameObject theGame;
     
-    public global::UnityEngine.GameObject child1;
+    public GameObject child1;
     
-    private global::UnityEngine.GameObject dataBank;
+    private GameObject dataBank;
     
     public IOLevelEndButtonProperties()
     {
@@ -596,8 +598,8 @@ public class IOLevelEndButtonProperties : global::UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
-        dataBank = global::UnityEngine.GameObject.FindGameObjectWithTag("DataBank");
+        theGame = GameObject.FindGameObjectWithTag("TheGame");
+        dataBank = GameObject.FindGameObjectWithTag("DataBank");
     }
     
     public virtual void Main()
@@ -605,7 +607,7 @@ public class IOLevelEndButtonProperties : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOLevelIndicatorProperties : global::UnityEngine.MonoBehaviour
+public class IOLevelIndicatorProperties : MonoBehaviour
 {
     public float timePassed;
     
@@ -630,7 +632,7 @@ public class IOLevelIndicatorProperties : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOLevelManager : global::UnityEngine.MonoBehaviour
+public class IOLevelManager : MonoBehaviour
 {
     public IOLevelManager()
     {
@@ -649,7 +651,7 @@ public class IOLevelManager : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOLight : global::UnityEngine.MonoBehaviour
+public class IOLight : MonoBehaviour
 {
     public float duration;
     
@@ -659,7 +661,7 @@ public class IOLight : global::UnityEngine.MonoBehaviour
     
     public float amplitude;
     
-    private global::UnityEngine.GameObject theGame;
+    private GameObject theGame;
     
     public IOLight()
     {
@@ -670,7 +672,7 @@ public class IOLight : global::UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+        theGame = GameObject.FindGameObjectWithTag("TheGame");
     }
     
     public virtual void Update()
@@ -678,8 +680,8 @@ public class IOLight : global::UnityEngine.MonoBehaviour
         // The light completes one full cosine cycle every duration seconds, so duration must be
         // nonzero. The cosine is mapped to 0..1 and then scaled to 0..8. With duration 1, time 0
         // gives 8, time 0.25 gives 4 and time 0.5 gives 0.
-        float t = (global::UnityEngine.Time.time / duration) * 2 * global::System.Convert.ToSingle(3.141592653589793);
-        amplitude = (global::UnityEngine.Mathf.Cos(t) * 0.5f) + 0.5f;
+        float t = (Time.time / duration) * 2 * Mathf.PI;
+        amplitude = (Mathf.Cos(t) * 0.5f) + 0.5f;
         amplitude = 8 * amplitude;
         if (((IOMainGameEngine3)this.theGame.GetComponent(typeof(IOMainGameEngine3))).inventoryMode)
         {
@@ -697,15 +699,15 @@ public class IOLight : global::UnityEngine.MonoBehaviour
             // is left untouched by this script.
             if (this.gameObject.name == "Directional light")
             {
-                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 0;
+                ((Light)this.GetComponent(typeof(Light))).intensity = 0;
             }
             if (this.gameObject.name == "Spotlight")
             {
-                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = amplitude;
+                ((Light)this.GetComponent(typeof(Light))).intensity = amplitude;
             }
             if (this.gameObject.name == "Inventory light")
             {
-                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 6;
+                ((Light)this.GetComponent(typeof(Light))).intensity = 6;
             }
         }
         else
@@ -713,15 +715,15 @@ public class IOLight : global::UnityEngine.MonoBehaviour
             // Normal play restores the directional light to 2.6 and switches the other two off.
             if (this.gameObject.name == "Directional light")
             {
-                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 2.6f;
+                ((Light)this.GetComponent(typeof(Light))).intensity = 2.6f;
             }
             if (this.gameObject.name == "Spotlight")
             {
-                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 0;
+                ((Light)this.GetComponent(typeof(Light))).intensity = 0;
             }
             if (this.gameObject.name == "Inventory light")
             {
-                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 0;
+                ((Light)this.GetComponent(typeof(Light))).intensity = 0;
             }
         }
     }
@@ -731,7 +733,7 @@ public class IOLight : global::UnityEngine.MonoBehaviour
     }
 }
 [System.Serializable]
-public class IOLightLevel0 : global::UnityEngine.MonoBehaviour
+public class IOLightLevel0 : MonoBehaviour
 {
     public float duration;
     
@@ -741,9 +743,9 @@ public class IOLightLevel0 : global::UnityEngine.MonoBehaviour
     
     public float amplitude;
     
-    private global::UnityEngine.GameObject theGame;
+    private GameObject theGame;
     
-    public global::UnityEngine.GameObject inventoryTrigger;
+    public GameObject inventoryTrigger;
     
     public IOLightLevel0()
     {
@@ -754,15 +756,15 @@ public class IOLightLevel0 : global::UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        theGame = global::UnityEngine.GameObject.FindGameObjectWithTag("TheGame");
+        theGame = GameObject.FindGameObjectWithTag("TheGame");
     }
     
     public virtual void Update()
     {
         // This is the same pulse as IOLight, from 8 down to 0 and back once every duration
         // seconds; duration must be nonzero.
-        float t = (global::UnityEngine.Time.time / duration) * 2 * global::System.Convert.ToSingle(3.141592653589793);
-        amplitude = (global::UnityEngine.Mathf.Cos(t) * 0.5f) + 0.5f;
+        float t = (Time.time / duration) * 2 * Mathf.PI;
+        amplitude = (Mathf.Cos(t) * 0.5f) + 0.5f;
         amplitude = 8 * amplitude;
         if (((IOMainGameEngine3)this.theGame.GetComponent(typeof(IOMainGameEngine3))).wideAngleViewMode)
         {
@@ -780,16 +782,16 @@ public class IOLightLevel0 : global::UnityEngine.MonoBehaviour
             // only for the light with this name, and there it must carry IOInventoryTriggerLevel0.
             if (this.gameObject.name == "Character Light" && !((IOInventoryTriggerLevel0)this.inventoryTrigger.GetComponent(typeof(IOInventoryTriggerLevel0))).triggered)
             {
-                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = amplitude;
+                ((Light)this.GetComponent(typeof(Light))).intensity = amplitude;
             }
             if (this.gameObject.name == "Spotlight")
             {
-                ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 8f;
+                ((Light)this.GetComponent(typeof(Light))).intensity = 8f;
             }
         }
         else
         {
-            ((global::UnityEngine.Light)this.GetComponent(typeof(global::UnityEngine.Light))).intensity = 0;
+            ((Light)this.GetComponent(typeof(Light))).intensity = 0;
         }
     }
     
