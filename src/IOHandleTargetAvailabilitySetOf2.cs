@@ -29,8 +29,7 @@ public class IOHandleTargetAvailabilitySetOf2 : MonoBehaviour
 		// Pairs each target with the movable object on the same layer; with several on a layer the
 		// last found wins, and an unassigned target is skipped.
 		movableObjects = GameObject.FindGameObjectsWithTag("MovableObject");
-		GameObject[] array = movableObjects;
-		foreach (GameObject movableObject in array)
+		foreach (GameObject movableObject in movableObjects)
 		{
 			if (object1 && movableObject.layer == object1.layer)
 			{

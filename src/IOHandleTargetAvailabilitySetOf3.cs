@@ -33,8 +33,7 @@ public class IOHandleTargetAvailabilitySetOf3 : MonoBehaviour
 		// Matches each target to the movable object sharing its layer; the last found wins when
 		// several share one, and an unassigned target is skipped.
 		movableObjects = GameObject.FindGameObjectsWithTag("MovableObject");
-		GameObject[] array = movableObjects;
-		foreach (GameObject movableObject in array)
+		foreach (GameObject movableObject in movableObjects)
 		{
 			if (object1 && movableObject.layer == object1.layer)
 			{

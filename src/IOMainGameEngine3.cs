@@ -106,12 +106,10 @@ public partial class IOMainGameEngine3 : MonoBehaviour
         // different ID after scene changes.
         IOIDMovableObjects();
         IOIDTargetObjects();
-        int i = 0;
-        GameObject[] list = this.movableObjects;
-        for(int len = list.Length; i < len; i++)
+        for(int i = 0; i < movableObjects.Length; i++)
         {
-            ((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition = list[i].transform.position;
-            ((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialRotation = list[i].transform.eulerAngles;
+            ((IOMovableObjectProperties2)movableObjects[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition = movableObjects[i].transform.position;
+            ((IOMovableObjectProperties2)movableObjects[i].GetComponent(typeof(IOMovableObjectProperties2))).initialRotation = movableObjects[i].transform.eulerAngles;
         }
         // Starting in inventory mode makes the first idle frame enable the camera's look-around
         // script.
@@ -246,17 +244,15 @@ public partial class IOMainGameEngine3 : MonoBehaviour
     /// </summary>
     public virtual void HoldNotActiveMovableObjects(GameObject[] movableObjects)
     {
-        int i = 0;
-        GameObject[] list = movableObjects;
-        for(int len = list.Length; i < len; i++)
+        for(int i = 0; i < movableObjects.Length; i++)
         {
-            if(!((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectWasPicked)
+            if(!((IOMovableObjectProperties2)movableObjects[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectWasPicked)
             {
                 // Within tolerance on x the object is placed exactly at its rest position; with
                 // tolerance 1, an object 0.5 away on x jumps straight back.
-                if(Mathf.Abs (list[i].transform.position.x - ((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition.x) < this.tolerance)
+                if(Mathf.Abs (movableObjects[i].transform.position.x - ((IOMovableObjectProperties2)movableObjects[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition.x) < this.tolerance)
                 {
-                    list[i].transform.position = ((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition;
+                    movableObjects[i].transform.position = ((IOMovableObjectProperties2)movableObjects[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition;
                 }
                 if(this.inventoryMode)
                 {
@@ -264,9 +260,9 @@ public partial class IOMainGameEngine3 : MonoBehaviour
                 }
                 // Spring force is 20 times the offset: an object 2 units away is pushed with force
                 // 40 toward its rest position.
-                list[i].GetComponent<Rigidbody>().AddForce(this.forceConstant * (((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition - list[i].transform.position));
+                movableObjects[i].GetComponent<Rigidbody>().AddForce(this.forceConstant * (((IOMovableObjectProperties2)movableObjects[i].GetComponent(typeof(IOMovableObjectProperties2))).initialPosition - movableObjects[i].transform.position));
                 
-                list[i].GetComponent<Rigidbody>().velocity = list[i].GetComponent<Rigidbody>().velocity * 0.9f;
+                movableObjects[i].GetComponent<Rigidbody>().velocity = movableObjects[i].GetComponent<Rigidbody>().velocity * 0.9f;
                 
                 // Camera switching is skipped while the camera follows the wide-angle target or
                 // the main character, so those views are not overridden.
@@ -297,13 +293,11 @@ public partial class IOMainGameEngine3 : MonoBehaviour
     
     public virtual void FindTheMovableObjectThatWasPicked()
     {
-        int i = 0;
-        GameObject[] list = this.movableObjects;
-        for(int len = list.Length; i < len; i++)
+        for(int i = 0; i < movableObjects.Length; i++)
         {
-            if(((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectWasPicked)
+            if(((IOMovableObjectProperties2)movableObjects[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectWasPicked)
             {
-                this.movableObject = list[i];
+                this.movableObject = movableObjects[i];
             }
         }
     }
@@ -316,76 +310,58 @@ public partial class IOMainGameEngine3 : MonoBehaviour
     {
         if(this.targetObjects != null)
         {
-            int i;
-            GameObject[] list;
-            int len;
-            int i0;
-            GameObject[] list1;
-            int len1;
-            int i1 = 0;
-            GameObject[] list0 = this.targetObjects;
-            int len0;
-            int i2;
-            GameObject[] list10;
-            int len2;
-            for(len0 = list0.Length; i1 < len0; i1++)
+            for(int i = 0; i < targetObjects.Length; i++)
             {
-                if(((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos)
+                if(((IOTargetObjectProperties2)targetObjects[i].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos)
                 {
-                    if(!((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
+                    if(!((IOTargetObjectProperties2)targetObjects[i].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
                     {
-                        i = 0;
-                        list = this.movableObjects;
-                        for(len = list.Length; i < len; i++)
+                        for(int j = 0; j < movableObjects.Length; j++)
                         {
-                            if(list[i].layer == list0[i1].layer)
+                            if(movableObjects[j].layer == targetObjects[i].layer)
                             {
-                                this.Hide(list[i]);
-                                this.Show(list0[i1]);
-                                ((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 1;
+                                this.Hide(movableObjects[j]);
+                                this.Show(targetObjects[i]);
+                                ((IOTargetObjectProperties2)targetObjects[i].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 1;
                             }
                         }
                     } else
                     {
-                        i0 = 0;
-                        list1 = this.movableObjects;
-                        for(len1 = list1.Length; i0 < len1; i0++)
+                        for(int j = 0; j < movableObjects.Length; j++)
                         {
-                            if(list1[i0].layer == list0[i1].layer)
+                            if(movableObjects[j].layer == targetObjects[i].layer)
                             {
-                                Show(list1[i0]);
+                                Show(movableObjects[j]);
                                 // Releasing the piece 1.2 times the tolerance left of the slot
                                 // keeps it just outside the snap test on x; with tolerance 1 it
                                 // lands 1.2 units left.
-                                list1[i0].transform.position = new Vector3(list0[i1].transform.position.x - 1.2f*this.tolerance, list0[i1].transform.position.y, list0[i1].transform.position.z);
-                                Hide(list0[i1]);
-                                ((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos = false;
-                                ((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 0;
-                                ((IOMovableObjectProperties2)list1[i0].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos = 0;
+                                movableObjects[j].transform.position = new Vector3(targetObjects[i].transform.position.x - 1.2f*this.tolerance, targetObjects[i].transform.position.y, targetObjects[i].transform.position.z);
+                                Hide(targetObjects[i]);
+                                ((IOTargetObjectProperties2)targetObjects[i].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos = false;
+                                ((IOTargetObjectProperties2)targetObjects[i].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 0;
+                                ((IOMovableObjectProperties2)movableObjects[j].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos = 0;
                             }
                         }
                     }
                 } else
                 {
                     // Target objects stay hidden until a piece is snapped into them.
-                    Hide(list0[i1]);
-                    ((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 0;
-                    if(((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
+                    Hide(targetObjects[i]);
+                    ((IOTargetObjectProperties2)targetObjects[i].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos = 0;
+                    if(((IOTargetObjectProperties2)targetObjects[i].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
                     {
-                        ((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos = false;
-                        ((IOTargetObjectProperties2)list0[i1].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked = false;
+                        ((IOTargetObjectProperties2)targetObjects[i].GetComponent(typeof(IOTargetObjectProperties2))).movableObjectSnappedIntoTargetPos = false;
+                        ((IOTargetObjectProperties2)targetObjects[i].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked = false;
                     }
                 }
             }
             // Any movable object whose snap count is nonzero stays hidden, even if one of its
             // slots was just freed.
-            i2 = 0;
-            list10 = this.movableObjects;
-            for(len2 = list10.Length; i2 < len2; i2++)
+            for(int i = 0; i < movableObjects.Length; i++)
             {
-                if(((IOMovableObjectProperties2)list10[i2].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos != 0)
+                if(((IOMovableObjectProperties2)movableObjects[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos != 0)
                 {
-                    Hide(list10[i2]);
+                    Hide(movableObjects[i]);
                 }
             }
         }
@@ -397,19 +373,15 @@ public partial class IOMainGameEngine3 : MonoBehaviour
     /// </summary>
     public virtual void PickTheMovableObjectFromTheTargetObjectThatWasPicked(GameObject[] movableObjects, GameObject[] targetObjects)
     {
-        int i = 0;
-        GameObject[] list0 = targetObjects;
-        for(int len0 = list0.Length; i < len0; i++)
+        for(int i = 0; i < targetObjects.Length; i++)
         {
-            if(((IOTargetObjectProperties2)list0[i].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
+            if(((IOTargetObjectProperties2)targetObjects[i].GetComponent(typeof(IOTargetObjectProperties2))).targetObjectWasPicked)
             {
-                int j = 0;
-                GameObject[] list = movableObjects;
-                for(int len = list.Length; j < len; j++)
+                for(int j = 0; j < movableObjects.Length; j++)
                 {
-                    if(list[j].layer == list0[i].layer)
+                    if(movableObjects[j].layer == targetObjects[i].layer)
                     {
-                        movableObject = list[j];
+                        movableObject = movableObjects[j];
                     }
                 }
             }
@@ -427,17 +399,13 @@ public partial class IOMainGameEngine3 : MonoBehaviour
     /// </summary>
     public virtual void HandleSnapping(GameObject[] movableObjects, GameObject[] targetObjects)
     {
-        int i = 0;
-        GameObject[] list0 = movableObjects;
-        for(int len0 = list0.Length; i < len0; i++)
+        for(int i = 0; i < movableObjects.Length; i++)
         {
-            int j = 0;
-            GameObject[] list = targetObjects;
-            for(int len = list.Length; j < len; j++)
+            for(int j = 0; j < targetObjects.Length; j++)
             {
-                if(list0[i].layer == list[j].layer)
+                if(movableObjects[i].layer == targetObjects[j].layer)
                 {
-                    ((IOMovableObjectProperties2)list0[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos = ((IOMovableObjectProperties2)list0[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos + ((IOTargetObjectProperties2)list[j].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos;
+                    ((IOMovableObjectProperties2)movableObjects[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos = ((IOMovableObjectProperties2)movableObjects[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos + ((IOTargetObjectProperties2)targetObjects[j].GetComponent(typeof(IOTargetObjectProperties2))).whetherMovableObjectSnappedIntoTargetPos;
                 }
             }
         }
@@ -450,12 +418,10 @@ public partial class IOMainGameEngine3 : MonoBehaviour
     public virtual void IOIDTargetObjects()
     {
         int i = 1;
-        GameObject[] arr1 = GameObject.FindGameObjectsWithTag("TargetObject");
-        int i0 = 0;
-        GameObject[] list0 = arr1;
-        for(int len0 = list0.Length; i0 < len0; i0++)
+        GameObject[] targets = GameObject.FindGameObjectsWithTag("TargetObject");
+        for(int j = 0; j < targets.Length; j++)
         {
-            ((IOTargetObjectProperties2)list0[i0].GetComponent(typeof(IOTargetObjectProperties2))).IOID = Application.loadedLevel * 1000 + i;
+            ((IOTargetObjectProperties2)targets[j].GetComponent(typeof(IOTargetObjectProperties2))).IOID = Application.loadedLevel * 1000 + i;
             i++;
         }
     }
@@ -467,11 +433,9 @@ public partial class IOMainGameEngine3 : MonoBehaviour
     public virtual void IOIDMovableObjects()
     {
         int i = 1;
-        int i1 = 0;
-        GameObject[] list1 = this.movableObjects;
-        for(int len1 = list1.Length; i1 < len1; i1++)
+        for(int j = 0; j < movableObjects.Length; j++)
         {
-            ((IOMovableObjectProperties2)list1[i1].GetComponent(typeof(IOMovableObjectProperties2))).IOID = Application.loadedLevel * 100 + i;
+            ((IOMovableObjectProperties2)movableObjects[j].GetComponent(typeof(IOMovableObjectProperties2))).IOID = Application.loadedLevel * 100 + i;
             i++;
         }
     }
@@ -484,13 +448,11 @@ public partial class IOMainGameEngine3 : MonoBehaviour
     {
         if(this.targetObjects != null)
         {
-            int i = 0;
-            GameObject[] list = this.targetObjects;
-            for(int len = list.Length; i < len; i++)
+            for(int i = 0; i < targetObjects.Length; i++)
             {
-                IOTargetObjectProperties2 target = (IOTargetObjectProperties2)list[i].GetComponent(typeof(IOTargetObjectProperties2));
-                if(Mathf.Abs(list[i].transform.position.x - this.movableObject.transform.position.x) < this.tolerance
-                    && Mathf.Abs(list[i].transform.position.y - this.movableObject.transform.position.y) < this.tolerance
+                IOTargetObjectProperties2 target = (IOTargetObjectProperties2)targetObjects[i].GetComponent(typeof(IOTargetObjectProperties2));
+                if(Mathf.Abs(targetObjects[i].transform.position.x - this.movableObject.transform.position.x) < this.tolerance
+                    && Mathf.Abs(targetObjects[i].transform.position.y - this.movableObject.transform.position.y) < this.tolerance
                     && !target.objectDisabled && target.isActive && !target.movableObjectSnappedIntoTargetPos)
                 {
                     target.movableObjectSnappedIntoTargetPos = true;
@@ -505,11 +467,9 @@ public partial class IOMainGameEngine3 : MonoBehaviour
     /// </summary>
     public virtual void HandleMovableObjectCollider()
     {
-        int i = 0;
-        GameObject[] list = this.movableObjects;
-        for(int len = list.Length; i < len; i++)
+        for(int i = 0; i < movableObjects.Length; i++)
         {
-            ((Collider)list[i].GetComponent(typeof(Collider))).enabled = ((IOMovableObjectProperties2)list[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos == 0;
+            ((Collider)movableObjects[i].GetComponent(typeof(Collider))).enabled = ((IOMovableObjectProperties2)movableObjects[i].GetComponent(typeof(IOMovableObjectProperties2))).movableObjectSnappedIntoAtLeastOneTargetPos == 0;
         }
     }
     

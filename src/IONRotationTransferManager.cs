@@ -31,26 +31,23 @@ public class IONRotationTransferManager : MonoBehaviour
     
     public virtual void Update()
     {
-        int i = 0;
-        for(; i < this.totalNumberOfSlots; i++)
+        for(int i = 0; i < this.totalNumberOfSlots; i++)
         {
-            int i3 = 0;
-            GameObject[] list = this.targetObjects;
-            for(int len = list.Length; i3 < len; i3++)
+            for(int j = 0; j < targetObjects.Length; j++)
             {
                 // Every target object needs IONHandleSlotForTargetObject and a Rigidbody; slot
                 // numbers outside 0 to totalNumberOfSlots-1 are ignored.
-                if(((IONHandleSlotForTargetObject)list[i3].GetComponent(typeof(IONHandleSlotForTargetObject))).slot == i)
+                if(((IONHandleSlotForTargetObject)targetObjects[j].GetComponent(typeof(IONHandleSlotForTargetObject))).slot == i)
                 {
                     // The maximum only grows in size, either way round, so a slot keeps its peak z
                     // spin and never slows down through this script.
-                    if(Mathf.Abs(((Rigidbody)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity.z) > Mathf.Abs(this.maxAngularVelocitySlot[i]))
+                    if(Mathf.Abs(((Rigidbody)targetObjects[j].GetComponent(typeof(Rigidbody))).angularVelocity.z) > Mathf.Abs(this.maxAngularVelocitySlot[i]))
                     {
-                        this.maxAngularVelocitySlot[i] = ((Rigidbody)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity.z;
+                        this.maxAngularVelocitySlot[i] = ((Rigidbody)targetObjects[j].GetComponent(typeof(Rigidbody))).angularVelocity.z;
                     }
-                    Vector3 angularVelocity = ((Rigidbody)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity;
+                    Vector3 angularVelocity = ((Rigidbody)targetObjects[j].GetComponent(typeof(Rigidbody))).angularVelocity;
                     angularVelocity.z = this.maxAngularVelocitySlot[i];
-                    ((Rigidbody)list[i3].GetComponent(typeof(Rigidbody))).angularVelocity = angularVelocity;
+                    ((Rigidbody)targetObjects[j].GetComponent(typeof(Rigidbody))).angularVelocity = angularVelocity;
                 }
             }
         }

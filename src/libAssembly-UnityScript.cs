@@ -38,35 +38,33 @@ public class IOHandleTargetAvailabilitySetOf6 : MonoBehaviour
         // Only active objects tagged MovableObject at the time Start runs are found. Objects that
         // appear later are never paired.
         movableObjects = GameObject.FindGameObjectsWithTag("MovableObject");
-        int i = 0;
-        GameObject[] array = movableObjects;
-        for (int length = array.Length; i < length; i++)
+        for (int i = 0; i < movableObjects.Length; i++)
         {
             // A movable object is paired with a slot by sharing that slot's layer, not by
             // identity. If several tagged objects share one layer, the last one in the array wins.
-            if ((object1 != null) && (array[i].layer == object1.layer))
+            if ((object1 != null) && (movableObjects[i].layer == object1.layer))
             {
-                relevantMovableObject1 = array[i];
+                relevantMovableObject1 = movableObjects[i];
             }
-            if ((object2 != null) && (array[i].layer == object2.layer))
+            if ((object2 != null) && (movableObjects[i].layer == object2.layer))
             {
-                relevantMovableObject2 = array[i];
+                relevantMovableObject2 = movableObjects[i];
             }
-            if ((object3 != null) && (array[i].layer == object3.layer))
+            if ((object3 != null) && (movableObjects[i].layer == object3.layer))
             {
-                relevantMovableObject3 = array[i];
+                relevantMovableObject3 = movableObjects[i];
             }
-            if ((object4 != null) && (array[i].layer == object4.layer))
+            if ((object4 != null) && (movableObjects[i].layer == object4.layer))
             {
-                relevantMovableObject4 = array[i];
+                relevantMovableObject4 = movableObjects[i];
             }
-            if ((object5 != null) && (array[i].layer == object5.layer))
+            if ((object5 != null) && (movableObjects[i].layer == object5.layer))
             {
-                relevantMovableObject5 = array[i];
+                relevantMovableObject5 = movableObjects[i];
             }
-            if ((object6 != null) && (array[i].layer == object6.layer))
+            if ((object6 != null) && (movableObjects[i].layer == object6.layer))
             {
-                relevantMovableObject6 = array[i];
+                relevantMovableObject6 = movableObjects[i];
             }
         }
     }
