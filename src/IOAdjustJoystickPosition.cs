@@ -7,7 +7,7 @@ public class IOAdjustJoystickPosition : MonoBehaviour
 	public GameObject theGame;
 	
 	public void Start () {
-		theGame = (GameObject)GameObject.FindGameObjectWithTag("TheGame");
+		theGame = GameObject.FindGameObjectWithTag("TheGame");
 	}
 	
 	public void Update () {

@@ -9,6 +9,6 @@ public class IOCameraArrowButtonsProperties : MonoBehaviour
 	
 	public void Start () {
 		// This needs a scene object tagged TheGame; without one, theGame stays null.
-		theGame = (GameObject)GameObject.FindGameObjectWithTag("TheGame");
+		theGame = GameObject.FindGameObjectWithTag("TheGame");
 	}
 }

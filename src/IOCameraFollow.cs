@@ -19,7 +19,7 @@ public class IOCameraFollow : MonoBehaviour
 	public void Update () {
 		// Looked up every frame. With several MovableObject tags, Unity picks which one is
 		// followed. With none, target is null and the accesses below throw.
-		target=(GameObject)GameObject.FindGameObjectWithTag("MovableObject");
+		target=GameObject.FindGameObjectWithTag("MovableObject");
 		if(Input.GetAxis("Horizontal") > 0 ){
 			// Lerp by deltaTime*lerpValue covers a fraction of the gap each frame: at 60 fps and
 			// 5, about 8%.

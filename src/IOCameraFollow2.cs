@@ -62,13 +62,13 @@ public partial class IOCameraFollow2 : MonoBehaviour
 	}
 	
 	public void Start () {
-		cameraPath=(GameObject )GameObject.FindGameObjectWithTag("CameraPath");
-		theGame = (GameObject)GameObject.FindGameObjectWithTag("TheGame");
+		cameraPath=GameObject.FindGameObjectWithTag("CameraPath");
+		theGame = GameObject.FindGameObjectWithTag("TheGame");
 		thisTransform = transform;
 		// Tagged objects are collected once here, so ones created later are never followed or
 		// checked.
-		movableObjects=(GameObject[]) GameObject.FindGameObjectsWithTag("MovableObject");
-		targetObjects=(GameObject[]) GameObject.FindGameObjectsWithTag("TargetObject");
+		movableObjects=GameObject.FindGameObjectsWithTag("MovableObject");
+		targetObjects=GameObject.FindGameObjectsWithTag("TargetObject");
 		((IOHandleButton)wideAngleViewButton.GetComponent(typeof(IOHandleButton))).pressed = true;
 		//update camera orientation
 		Vector3 angles = new Vector3(0,0,0);
@@ -79,8 +79,8 @@ public partial class IOCameraFollow2 : MonoBehaviour
 		transform.rotation = rotation;
 		offset=new Vector3(0,0,0);
 		initialRotation = transform.rotation;
-		((Behaviour)(IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = false;
-		mainCharacter = (GameObject)GameObject.FindGameObjectWithTag("Player");
+		((IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = false;
+		mainCharacter = GameObject.FindGameObjectWithTag("Player");
 	}
 
 	/// <summary>
@@ -163,9 +163,8 @@ public partial class IOCameraFollow2 : MonoBehaviour
 					if (((IOMovableObjectProperties2)movableObject2.GetComponent(typeof(IOMovableObjectProperties2))).movableObjectWasPicked){
 						target = movableObject2.transform;
 						offset = new Vector3(0,2,-20);
-						float var = 0;
 						Vector3 euler = transform.eulerAngles;
-				        euler.y = var;
+				        euler.y = 0;
 				        transform.eulerAngles = euler;
 				}
 			}
@@ -184,11 +183,10 @@ public partial class IOCameraFollow2 : MonoBehaviour
 		foreach (GameObject movableObject3 in movableObjects) {
 					if (((IOMovableObjectProperties2)movableObject3.GetComponent(typeof(IOMovableObjectProperties2))).movableObjectWasPicked){
 						target = movableObject3.transform;
-						float var = 0;
 						Vector3 euler = transform.eulerAngles;
-				        euler.y = var;
+				        euler.y = 0;
 				        transform.eulerAngles = euler;
-						((Behaviour)(IOSmoothLookAtAroundY)GetComponent(typeof(IOSmoothLookAtAroundY))).enabled = false;
+						((IOSmoothLookAtAroundY)GetComponent(typeof(IOSmoothLookAtAroundY))).enabled = false;
 			} 
 		}
 	}
@@ -301,21 +299,19 @@ public partial class IOCameraFollow2 : MonoBehaviour
 			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))). cameraArrowsAreVisible = true;
 			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).removeTOButtonsAreVisible = true;
 			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).inventoryMode = true;
-			((Behaviour)(IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = false;
+			((IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = false;
 			// Runs every frame while triggered, holding the camera 3 units below inventoryTarget.
 			target = inventoryTarget.transform;
 			offset = new Vector3(0,-3,0);
-			int angleX = 0;
 			Quaternion rotation = transform.rotation;
 			Vector3 eulerAngles = rotation.eulerAngles;
 					// Pitch and yaw are zeroed in two passes; roll is left as it was.
-					eulerAngles.x = angleX;
+					eulerAngles.x = 0;
 					rotation.eulerAngles = eulerAngles;
 					transform.rotation = rotation;
-			int angleY = 0;
 			Quaternion rotation2 = transform.rotation;
 			Vector3 eulerAngles2 = rotation2.eulerAngles;
-					eulerAngles2.y = angleY;
+					eulerAngles2.y = 0;
 					rotation2.eulerAngles = eulerAngles2;
 					transform.rotation = rotation2;
 			((IOHandleButton)inventoryViewButton.GetComponent(typeof(IOHandleButton))).pressed=false;
@@ -327,7 +323,7 @@ public partial class IOCameraFollow2 : MonoBehaviour
 					((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))). cameraArrowsAreVisible = true;
 					((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).removeTOButtonsAreVisible = true;
 					((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).inventoryMode = false;
-					((Behaviour)(IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = false;
+					((IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = false;
 					// Returns to the wide view: zero offset and zero rotation on wideAngleTarget.
 					target = wideAngleTarget.transform;
 					offset = new Vector3(0,0,0);
@@ -345,7 +341,7 @@ public partial class IOCameraFollow2 : MonoBehaviour
 			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).cameraArrowsAreVisible = true;
 			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).removeTOButtonsAreVisible = true;
 			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).inventoryMode = false;
-			((Behaviour)(IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = false;
+			((IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = false;
 			target = wideAngleTarget.transform;
 			offset = ((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).wideAngleViewOffset;
 			Quaternion rotation = transform.rotation;
@@ -361,7 +357,7 @@ public partial class IOCameraFollow2 : MonoBehaviour
 			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).cameraArrowsAreVisible = true;
 			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).removeTOButtonsAreVisible = true;
 			((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).inventoryMode = true;
-			((Behaviour)(IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = false;
+			((IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = false;
 			target = inventoryTarget.transform;
 			offset = ((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).inventoryCameraOffset;
 			Quaternion rotation = transform.rotation;
@@ -380,7 +376,7 @@ public partial class IOCameraFollow2 : MonoBehaviour
 				((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).cameraArrowsAreVisible = false;
 				((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).removeTOButtonsAreVisible = false;
 				((IOMainGameEngine3)theGame.GetComponent(typeof(IOMainGameEngine3))).inventoryMode = false;
-				((Behaviour)(IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = true;
+				((IOSmoothLookAt)GetComponent(typeof(IOSmoothLookAt))).enabled = true;
 				target = mainCharacter.transform;
 				((IOHandleButton)characterViewButton.GetComponent(typeof(IOHandleButton))).pressed=false;
 			}

@@ -103,15 +103,14 @@ public class IOCameraFollow4 : MonoBehaviour
         handleCameraControlInputs();
         PositionTheCamera();
         // Runs after every view change so a picked object always ends up as the target.
-        var countr = movableObjects.Length;
-        for (var i = 0; i < countr; i++)
+        for (var i = 0; i < movableObjects.Length; i++)
         {
             if ((movableObjects[i].GetComponent("IOMovableObjectProperties2") as IOMovableObjectProperties2).movableObjectWasPicked == true)
             {
                 target = movableObjects[i].transform;
-                var tempRot2 = transform.eulerAngles;
-                tempRot2.y = 0;
-                transform.eulerAngles = tempRot2;
+                var euler = transform.eulerAngles;
+                euler.y = 0;
+                transform.eulerAngles = euler;
             }
         }
     }
@@ -122,13 +121,13 @@ public class IOCameraFollow4 : MonoBehaviour
     /// </summary>
     public virtual void PositionTheCamera()
     {
-        var tempPos = thisTransform.position;
-        tempPos.x = Mathf.SmoothDamp(thisTransform.position.x, target.position.x + offset.x, ref velocity.x, smoothTime);
-        thisTransform.position = tempPos;
-        tempPos.y = Mathf.SmoothDamp(thisTransform.position.y, target.position.y + offset.y, ref velocity.y, smoothTime);
-        thisTransform.position = tempPos;
-        tempPos.z = Mathf.SmoothDamp(thisTransform.position.z, target.position.z + offset.z, ref velocity.z, smoothTime);
-        thisTransform.position = tempPos;
+        var position = thisTransform.position;
+        position.x = Mathf.SmoothDamp(thisTransform.position.x, target.position.x + offset.x, ref velocity.x, smoothTime);
+        thisTransform.position = position;
+        position.y = Mathf.SmoothDamp(thisTransform.position.y, target.position.y + offset.y, ref velocity.y, smoothTime);
+        thisTransform.position = position;
+        position.z = Mathf.SmoothDamp(thisTransform.position.z, target.position.z + offset.z, ref velocity.z, smoothTime);
+        thisTransform.position = position;
     }
 
     /// <summary>
@@ -193,18 +192,17 @@ public class IOCameraFollow4 : MonoBehaviour
             (GetComponent("IOSmoothLookAt") as IOSmoothLookAt).enabled = false;
             target = inventoryTarget.transform;
             offset = new Vector3(0, -3, 0);
-            var temp = transform.rotation;
-            var tempEuler = temp.eulerAngles;
-            tempEuler.x = 0;
-            temp.eulerAngles = tempEuler;
-            transform.rotation = temp;
+            var rot = transform.rotation;
+            var euler = rot.eulerAngles;
+            euler.x = 0;
+            rot.eulerAngles = euler;
+            transform.rotation = rot;
             // Yaw fixed at 350 degrees after pitch is cleared; roll stays as it was.
-            var temp2 = 350;
-            var temp3 = transform.rotation;
-            var temp3Euler = temp3.eulerAngles;
-            temp3Euler.y = temp2;
-            temp3.eulerAngles = temp3Euler;
-            transform.rotation = temp3;
+            rot = transform.rotation;
+            euler = rot.eulerAngles;
+            euler.y = 350;
+            rot.eulerAngles = euler;
+            transform.rotation = rot;
             (proceedButton.GetComponent("IOHandleButton") as IOHandleButton).pressed = false;
         }
     }
@@ -242,17 +240,16 @@ public class IOCameraFollow4 : MonoBehaviour
             (GetComponent("IOSmoothLookAt") as IOSmoothLookAt).enabled = false;
             target = inventoryTarget.transform;
             offset = new Vector3(0, -3, 0);
-            var temp = transform.rotation;
-            var tempEuler = temp.eulerAngles;
-            tempEuler.x = 0;
-            temp.eulerAngles = tempEuler;
-            transform.rotation = temp;
-            var temp2 = 350;
-            var temp3 = transform.rotation;
-            var temp3Euler = temp3.eulerAngles;
-            temp3Euler.y = temp2;
-            temp3.eulerAngles = temp3Euler;
-            transform.rotation = temp3;
+            var rot = transform.rotation;
+            var euler = rot.eulerAngles;
+            euler.x = 0;
+            rot.eulerAngles = euler;
+            transform.rotation = rot;
+            rot = transform.rotation;
+            euler = rot.eulerAngles;
+            euler.y = 350;
+            rot.eulerAngles = euler;
+            transform.rotation = rot;
             (inventoryViewButton.GetComponent("IOHandleButton") as IOHandleButton).pressed = false;
         }
     }

@@ -62,18 +62,15 @@ public class IOHandleLevelEnd : MonoBehaviour
 			mainCharacter.transform.position = transform.position;
 			// Each axis is damped separately with its own velocity component; with smoothTime 0.3
 			// the camera covers most of the gap in about a third of a second.
-			float num = Mathf.SmoothDamp(mainCamera.transform.position.x, target.position.x + offset.x, ref velocity.x, smoothTime);
 			Vector3 position = mainCamera.transform.position;
-			position.x = num;
+			position.x = Mathf.SmoothDamp(mainCamera.transform.position.x, target.position.x + offset.x, ref velocity.x, smoothTime);
 			mainCamera.transform.position = position;
-			float num2 = Mathf.SmoothDamp(mainCamera.transform.position.y, target.position.y + offset.y, ref velocity.y, smoothTime);
-			Vector3 position2 = mainCamera.transform.position;
-			position2.y = num2;
-			mainCamera.transform.position = position2;
-			float num3 = Mathf.SmoothDamp(mainCamera.transform.position.z, target.position.z + offset.z, ref velocity.z, smoothTime);
-			Vector3 position3 = mainCamera.transform.position;
-			position3.z = num3;
-			mainCamera.transform.position = position3;
+			position = mainCamera.transform.position;
+			position.y = Mathf.SmoothDamp(mainCamera.transform.position.y, target.position.y + offset.y, ref velocity.y, smoothTime);
+			mainCamera.transform.position = position;
+			position = mainCamera.transform.position;
+			position.z = Mathf.SmoothDamp(mainCamera.transform.position.z, target.position.z + offset.z, ref velocity.z, smoothTime);
+			mainCamera.transform.position = position;
 		}
 	}
 

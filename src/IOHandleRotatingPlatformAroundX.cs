@@ -47,9 +47,8 @@ public class IOHandleRotatingPlatformAroundX : MonoBehaviour
 			// collisions.
 			if (!(Mathf.Abs(((Rigidbody)masterObjectForRotation.GetComponent(typeof(Rigidbody))).angularVelocity.x) > angularVelocityXLimit))
 			{
-				float num = targetAngularVelocity;
 				Vector3 angularVelocity = ((Rigidbody)GetComponent(typeof(Rigidbody))).angularVelocity;
-				angularVelocity.x = num;
+				angularVelocity.x = targetAngularVelocity;
 				((Rigidbody)GetComponent(typeof(Rigidbody))).angularVelocity = angularVelocity;
 				Debug.Log("1");
 			}
@@ -64,9 +63,8 @@ public class IOHandleRotatingPlatformAroundX : MonoBehaviour
 			// spin is kept.
 			if (!(Mathf.Abs(((Rigidbody)masterObjectForRotation.GetComponent(typeof(Rigidbody))).angularVelocity.x) > angularVelocityXLimit))
 			{
-				int num = 0;
 				Vector3 angularVelocity = ((Rigidbody)GetComponent(typeof(Rigidbody))).angularVelocity;
-				angularVelocity.x = num;
+				angularVelocity.x = 0;
 				((Rigidbody)GetComponent(typeof(Rigidbody))).angularVelocity = angularVelocity;
 				Debug.Log("2");
 			}
