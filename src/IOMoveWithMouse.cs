@@ -15,7 +15,7 @@ public class IOMoveWithMouse : MonoBehaviour
     
     private Vector3 offset;
     
-    private Vector3 temp;
+    private Vector3 grabPosition;
     
     public GameObject? objectToBeMoved;
     
@@ -39,7 +39,7 @@ public class IOMoveWithMouse : MonoBehaviour
         // Stores the difference between object and cursor in world space, so the point grabbed
         // stays under the cursor.
         offset = objectToBeMoved.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-        temp.y = objectToBeMoved.transform.position.y;
+        grabPosition.y = objectToBeMoved.transform.position.y;
     }
     
     public virtual void OnMouseDrag()
@@ -48,7 +48,7 @@ public class IOMoveWithMouse : MonoBehaviour
         Vector3 cursorScreenPoint = new Vector3(mousePosition.x, mousePosition.y, this.screenPoint.z);
         Vector3 newPosition = Camera.main.ScreenToWorldPoint(cursorScreenPoint) + this.offset;
         // Height is locked to the value at grab time, keeping the drag horizontal.
-        newPosition.y = this.temp.y;
+        newPosition.y = this.grabPosition.y;
         this.objectToBeMoved.transform.position = newPosition;
     }
     
