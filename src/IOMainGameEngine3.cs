@@ -211,7 +211,7 @@ public partial class IOMainGameEngine3 : MonoBehaviour
     /// </summary>
     public virtual GameObject[]? FindTargetObjectsWithLayer()
     {
-        GameObject[]? result = default(GameObject[]);
+        GameObject[]? result = null;
         if(movableObject)
         {
             GameObject[] goArray = (GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));

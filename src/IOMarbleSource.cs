@@ -41,14 +41,9 @@ public class IOMarbleSource : MonoBehaviour
         if(this.passedTime >= this.isTimeForNewGeneration)
         {
             this.projectile = (GameObject)UnityEngine.Object.Instantiate(this.cannonball, this.initialPos, Quaternion.identity);
-            object? projectileObject = this.projectile;
-            if(!(projectileObject is UnityEngine.Object))
-            {
-                projectileObject = RuntimeServices.Coerce(projectileObject, typeof(UnityEngine.Object));
-            }
             // Destroy is delayed, so copies live 20 seconds by default and at most two exist at
             // once with the default 10-second interval.
-            UnityEngine.Object.Destroy((UnityEngine.Object)projectileObject, this.lifeOfTheMarble);
+            UnityEngine.Object.Destroy((UnityEngine.Object)this.projectile, this.lifeOfTheMarble);
             this.passedTime = 0;
         }
         this.passedTime = this.passedTime + Time.deltaTime;
