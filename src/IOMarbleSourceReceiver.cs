@@ -29,9 +29,9 @@ public class IOMarbleSourceReceiver : MonoBehaviour
     public virtual void OnTriggerExit(Collider other)
     {
         this.initialPos = transform.position;
-        GameObject c = (GameObject)UnityEngine.Object.Instantiate(this.cannonball, this.initialPos, Quaternion.identity);
+        GameObject marble = (GameObject)UnityEngine.Object.Instantiate(this.cannonball, this.initialPos, Quaternion.identity);
         // Each spawned copy is removed after 5 seconds by default.
-        UnityEngine.Object.Destroy(c, this.lifeOfTheMarble);
+        UnityEngine.Object.Destroy(marble, this.lifeOfTheMarble);
     }
     
     public virtual void Update()
